@@ -1462,7 +1462,7 @@ namespace JalvoRia.VBReport
                         this.SetError(ErrorNo.ExcelNotInstall);
                         return;
                     }
-                    if (this.GetExcelAppVersion() < 12 && this.document.ExcelFileType == ExcelFileType.Excel2007)
+                    if (GetExcelAppVersion() < 12 && this.document.ExcelFileType == ExcelFileType.Excel2007)
                     {
                         this.SetError(ErrorNo.ExcelVersionNotEqual);
                         return;
@@ -3764,7 +3764,7 @@ namespace JalvoRia.VBReport
 
         }
 
-        private int GetExcelAppVersion()
+        internal static int GetExcelAppVersion()
         {
             string regKeyName = "Excel.Application\\CurVer";
             string exceptParam = "";
@@ -4673,9 +4673,13 @@ namespace JalvoRia.VBReport
                     return pr;
                 }
             }
-            // When the printer lacks the requested paper, an A4 PaperSize is returned so
-            // pageSettings always receives a value.
-            return new PaperSize("A4", 2100, 2970);
+            // When the printer's list has no paper with this code (Mono reports A4, A3 and others
+            // with RawKind 0), the paper is built from the printer's paper information, converted
+            // from tenths of a millimetre to hundredths of an inch, and keeps the code.
+            PaperInfo info = GetPaperInfo(rawKind);
+            PaperSize paperSize = new PaperSize(info.PaperName, info.Width * 100 / 254, info.Height * 100 / 254);
+            paperSize.RawKind = rawKind;
+            return paperSize;
         }
 
         private void SetPaperSize(ViewData vd)		// 出力プリンター側用紙寸法　変更
