@@ -2195,7 +2195,7 @@ namespace JalvoRia.VBReport
                 this.document.Automation.InitExcelAutomation();
                 this.excelAutomation = this.document.Automation.ExcelAutomation;
                 this.document.Automation.ExcelAutomation.AutomationProgress += new ExcelAutomation.AutomationProgressEventHandler(AutomationProgress);
-                er = this.document.Automation.PrintOutExecute(pageInfo, (int)this.copies);
+                er = this.document.Automation.PrintOutExecute(pageInfo, (int)printCopies);
                 this.document.Automation.ExcelAutomation.AutomationProgress -= new ExcelAutomation.AutomationProgressEventHandler(AutomationProgress);
                 this.document.Automation.CloseExcelAutomation();
                 if (this.document.Automation.ExcelAutomation == null)
@@ -2311,8 +2311,8 @@ namespace JalvoRia.VBReport
 
         /// <summary>
         /// Advances printPage to the next page inside the requested range and loads its paper and
-        /// orientation. Returns true when the paper differs from the current job's paper, or when
-        /// no pages remain.
+        /// orientation. Returns true when the paper or its orientation differs from the current
+        /// job's, or when no pages remain.
         /// </summary>
         private bool ChangeNextPaperSize()
         {
@@ -2334,7 +2334,7 @@ namespace JalvoRia.VBReport
             this.printPaperSize = GetPaperSize(vd.paperInfo.Kind).RawKind;
             // An orientation value of 0 means landscape in ViewData. Any other value is portrait.
             this.printLandscape = vd.orientation == 0 ? true : false;
-            return !(this.printDocument.DefaultPageSettings.PaperSize.RawKind == this.printPaperSize);
+            return !(this.printDocument.DefaultPageSettings.PaperSize.RawKind == this.printPaperSize && this.printDocument.DefaultPageSettings.Landscape == this.printLandscape);
         }
 
         public bool SetPrinter(bool dialogMode, string setPrinterName)
@@ -3948,8 +3948,8 @@ namespace JalvoRia.VBReport
                 {
                     ev.HasMorePages = false;
                 }
-                // A paper-size change also ends the job, because paper size is applied per job
-                // through DefaultPageSettings and SetDevMode before Print().
+                // A paper-size or orientation change also ends the job, because both are applied
+                // per job through DefaultPageSettings and SetDevMode before Print().
                 if (ChangeNextPaperSize())
                 {
                     ev.HasMorePages = false;
