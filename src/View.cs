@@ -222,7 +222,8 @@ namespace JalvoRia.VBReport
             for (int i = first; i < end; i++)
             {
                 double size = sizes[i] * k;
-                if (i > start && used + size > room)
+                // A hundredth of a dot of slack keeps a fitted width (OverFit) from breaking on rounding.
+                if (i > start && used + size > room + 0.01)
                 {
                     bands.Add(new int[] { start, i });
                     start = i;
