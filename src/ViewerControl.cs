@@ -3133,12 +3133,12 @@ namespace JalvoRia.VBReport
             }
             SaveKind newSaveKind = JalvoRia.VBReport.SaveKind.All;
             // The save kind is inferred from the filter text, which SetFilter built. With both
-            // kinds present, filter index 2 is the PDF entry.
-            if (this.saveFileDialog.Filter.IndexOf("PDF") >= 0 && this.saveFileDialog.Filter.IndexOf("Excel") >= 0)
+            // kinds present, the last filter entry is the PDF one.
+            if (this.saveFileDialog.Filter.ToUpperInvariant().IndexOf("PDF") >= 0 && this.saveFileDialog.Filter.IndexOf("Excel") >= 0)
             {
                 newSaveKind = JalvoRia.VBReport.SaveKind.All;
             }
-            else if (this.saveFileDialog.Filter.IndexOf("PDF") >= 0)
+            else if (this.saveFileDialog.Filter.ToUpperInvariant().IndexOf("PDF") >= 0)
             {
                 newSaveKind = JalvoRia.VBReport.SaveKind.PdfOnly;
             }
@@ -3155,7 +3155,7 @@ namespace JalvoRia.VBReport
                 {
                     extSave = ".pdf";
                 }
-                else if (newSaveKind == JalvoRia.VBReport.SaveKind.All && saveFileDialog.FilterIndex == 2)
+                else if (newSaveKind == JalvoRia.VBReport.SaveKind.All && saveFileDialog.FilterIndex == saveFileDialog.Filter.Split('|').Length / 2)
                 {
                     extSave = ".pdf";
                     newSaveKind = JalvoRia.VBReport.SaveKind.PdfOnly;

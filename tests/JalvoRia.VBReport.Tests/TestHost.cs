@@ -144,7 +144,7 @@ namespace JalvoRia.VBReport.Tests
 
         internal static List<string> PageSizes(string pdf)
         {
-            return Env.Run("pdfinfo", "-f 1 -l 99 " + pdf).Split('\n').Where(l => l.Contains(" size:"))
+            return Env.Run("pdfinfo", "-f 1 -l 99 " + pdf).Split('\n').Where(l => l.StartsWith("Page") && l.Contains(" size:"))
                 .Select(l => l.Split(':')[1].Trim().Split(' ')[0] + "x" + l.Split(':')[1].Trim().Split(' ')[2]).ToList();
         }
     }
@@ -356,20 +356,21 @@ namespace JalvoRia.VBReport.Tests
         }
 
         /// <summary>
-        /// Runs the action while a timer answers the dialogs it opens: `answer` gets each open
-        /// form other than the host's and returns true once it has dealt with it.
+        /// Runs the action while a timer answers each dialog it opens, once, from the dialog's own
+        /// message loop, as a person would click in it.
         /// </summary>
-        internal void WithDialogs(Action action, Func<Form, bool> answer)
+        internal void WithDialogs(Action action, Action<Form> answer)
         {
+            HashSet<Form> answered = new HashSet<Form>();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 50;
             timer.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (f != Form && f.Visible)
+                    if (f != Form && f.Visible && answered.Add(f))
                     {
-                        answer(f);
+                        f.BeginInvoke(new Action(() => answer(f)));
                     }
                 }
             };
@@ -384,9 +385,24 @@ namespace JalvoRia.VBReport.Tests
             }
         }
 
-        internal static T Find<T>(Control parent, string name) where T : Control
+        internal static IEnumerable<Control> All(Control parent)
         {
-            return (T)parent.Controls.Find(name, true)[0];
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c))
+                {
+                    yield return d;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The dialog's control of that name, or its button of that text.
+        /// </summary>
+        internal static T Find<T>(Form form, string name) where T : Control
+        {
+            return All(form).OfType<T>().First(c => c.Name == name || c.Text == name);
         }
 
         public void Dispose()
