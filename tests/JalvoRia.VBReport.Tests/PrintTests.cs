@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Text.RegularExpressions;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -157,6 +160,44 @@ namespace JalvoRia.VBReport.Tests
                 Assert.Equal(ErrorNo.PrintCancel, result);
                 Assert.Equal(new[] { ErrorNo.PrintCancel }, host.Errors.ToArray());
             }
+        }
+        /// <summary>
+        /// A host program that finds no printer (CUPS_SERVER points nowhere), run as its own process
+        /// because Mono remembers the printers a process has seen.
+        /// </summary>
+        [Fact]
+        public void WithoutAPrinter_ADocumentIsReportedAndPdfQualityStillSavesThePages()
+        {
+            string bin = Path.GetDirectoryName(typeof(ViewerControl).Assembly.Location);
+            string program = Env.NewFile(".cs");
+            string pdf = Env.NewFile(".pdf");
+            File.WriteAllText(program, @"using JalvoRia.VBReport;
+class NoPrinter {
+    static void Main(string[] args) {
+        ViewerControl viewer = new ViewerControl();
+        viewer.ShowProgressDialog = false;
+        viewer.Error += (s, e) => System.Console.WriteLine(e.ErrorNo);
+        Document document = new Document(args[0]);
+        document.PdfQuality = 150;
+        viewer.Document = document;
+        System.Console.WriteLine(viewer.PageCount + "" "" + viewer.SavePdf(args[1]));
+    }
+}");
+            Env.Run("mcs", "-r:" + bin + "/JalvoRia.VBReport.dll -r:System.Windows.Forms.dll -r:System.Drawing.dll -out:" + program + ".exe " + program);
+            ProcessStartInfo psi = new ProcessStartInfo("mono", program + ".exe " + Books.Sales() + " " + pdf) { UseShellExecute = false, RedirectStandardOutput = true };
+            psi.EnvironmentVariables["CUPS_SERVER"] = "/nonexistent/cups.sock";
+            psi.EnvironmentVariables["MONO_PATH"] = bin;
+            string output;
+            using (Process p = Process.Start(psi))
+            {
+                output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+            }
+            Assert.Contains("PrinterNotInstall", output);
+            Assert.Contains("0 NoError", output);
+            string text = System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(pdf));
+            Assert.Equal(3, Regex.Matches(text, "/Type /Page ").Count);
+            Assert.Contains("/Width 1240 /Height 1753", text);
         }
     }
 }

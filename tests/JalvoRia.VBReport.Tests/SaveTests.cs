@@ -24,12 +24,12 @@ namespace JalvoRia.VBReport.Tests
         }
 
         /// <summary>
-        /// How much of the first page is ink, rendered at 20 dpi.
+        /// How much of the first page is ink, rendered at 50 dpi.
         /// </summary>
         private static int Ink(string pdf)
         {
             string png = Env.NewFile("");
-            Env.Run("pdftoppm", "-r 20 -png -f 1 -l 1 -singlefile " + pdf + " " + png);
+            Env.Run("pdftoppm", "-r 50 -png -f 1 -l 1 -singlefile " + pdf + " " + png);
             using (Bitmap page = new Bitmap(png + ".png"))
             {
                 int ink = 0;
@@ -54,7 +54,7 @@ namespace JalvoRia.VBReport.Tests
                 Assert.True(host.Viewer.IsPdfSaved);
                 Assert.Equal(new[] { "595x842", "595x842", "842x595" }, MediaBoxes(File.ReadAllBytes(pdf)));
                 Assert.Equal(new[] { "Save 1/3", "Save 2/3", "Save 3/3" }, host.Progress.ToArray());
-                Assert.True(Ink(pdf) > 200);
+                Assert.True(Ink(pdf) > 300);
                 Assert.Equal(1, host.Viewer.ViewPage);
             }
         }
