@@ -109,6 +109,15 @@ namespace JalvoRia.VBReport.Tests
                 document.overWrite = 1;
                 host.Viewer.SaveAs(name + ".xlsx", ExcelVersion.Excel2007);
                 Assert.Equal("kept", File.ReadAllText(name + "-01.xlsx"));
+                document.overWrite = 2;
+                int asked = 0;
+                host.WithDialogs(() => host.Viewer.SaveAs(name + ".xlsx", ExcelVersion.Excel2007), f =>
+                {
+                    asked++;
+                    Host.Find<Button>(f, "No").PerformClick();
+                });
+                Assert.Equal(2, asked);
+                Assert.Equal("kept", File.ReadAllText(name + "-01.xlsx"));
                 document.overWrite = 0;
                 host.Viewer.SaveAs(name + ".xlsx", ExcelVersion.Excel2007);
                 Assert.Equal(2, Books.Open(name + "-01.xlsx").GetSheetAt(0).LastRowNum / 45);
