@@ -391,7 +391,7 @@ namespace JalvoRia.VBReport
             Calc(vd);
             float f = zoom / 100f;
             RectangleF visible = new RectangleF((-x - offset.X) / f, (-y - offset.Y) / f, viewBounds.Width / f, viewBounds.Height / f);
-            Draw(vg, f, visible, showReportFrame == (int)ReportFrame.All || showReportFrame == (int)ReportFrame.Preview);
+            Draw(vg, f, visible, ShowsFrame(ReportFrame.Preview));
         }
 
         /// <summary>
@@ -409,8 +409,16 @@ namespace JalvoRia.VBReport
             {
                 g.TranslateTransform(-invalidArea.X, -invalidArea.Y);
             }
-            Draw(vg, zoom / 100f, new RectangleF(0, 0, vd.paperWidth, vd.paperHeight), showReportFrame == (int)ReportFrame.All || showReportFrame == (int)ReportFrame.Print);
+            Draw(vg, zoom / 100f, new RectangleF(0, 0, vd.paperWidth, vd.paperHeight), ShowsFrame(ReportFrame.Print));
             g.Restore(state);
+        }
+
+        /// <summary>
+        /// 帳票の枠組み（セルの格子）をこの出力に描くかどうか
+        /// </summary>
+        private bool ShowsFrame(ReportFrame output)
+        {
+            return showReportFrame == (int)ReportFrame.All || showReportFrame == (int)output;
         }
 
         private void Draw(ViewGraphics vg, float f, RectangleF visible, bool frame)
@@ -497,7 +505,7 @@ namespace JalvoRia.VBReport
                             g.Clear(Color.White);
                             g.PageUnit = GraphicsUnit.Pixel;
                             Calc(vd);
-                            Draw(new ViewGraphics(g, GraphicsMode.gde), 1f, new RectangleF(0, 0, vd.paperWidth, vd.paperHeight), showReportFrame == (int)ReportFrame.All || showReportFrame == (int)ReportFrame.Print);
+                            Draw(new ViewGraphics(g, GraphicsMode.gde), 1f, new RectangleF(0, 0, vd.paperWidth, vd.paperHeight), ShowsFrame(ReportFrame.Print));
                         }
                         pdf.AddPage(bitmap, dpiX, dpiY);
                     }
