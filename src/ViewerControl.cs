@@ -193,6 +193,7 @@ namespace JalvoRia.VBReport
         ViewData saveViewData;
 
         object syncLock = new object();
+        static object printerListLock = new object();                           // InstalledPrinters の読み出しを重ねない (Mono は共有の表を読み直す)
 
         PaperInfo[] paperInfos = null;                                          // コントロール対応の用紙情報配列
         ViewerStatus viewerStatus;                                              // ビュアー状態
@@ -2364,7 +2365,12 @@ namespace JalvoRia.VBReport
                 if (String.Compare(setPrinterName, printerName, true) != 0)
                 {
                     int count = 0;
-                    foreach (string pn in PrinterSettings.InstalledPrinters)
+                    PrinterSettings.StringCollection installedPrinters;
+                    lock (printerListLock)
+                    {
+                        installedPrinters = PrinterSettings.InstalledPrinters;
+                    }
+                    foreach (string pn in installedPrinters)
                     {
                         if (String.Compare(pn, setPrinterName, true) == 0)
                         {
@@ -2372,7 +2378,7 @@ namespace JalvoRia.VBReport
                         }
                         count += 1;
                     }
-                    if (count >= PrinterSettings.InstalledPrinters.Count)
+                    if (count >= installedPrinters.Count)
                     {
                         return false;
                     }
@@ -2721,7 +2727,10 @@ namespace JalvoRia.VBReport
                 int count;
                 try
                 {
-                    count = PrinterSettings.InstalledPrinters.Count;
+                    lock (printerListLock)
+                    {
+                        count = PrinterSettings.InstalledPrinters.Count;
+                    }
                 }
                 catch
                 {
@@ -3053,7 +3062,10 @@ namespace JalvoRia.VBReport
                     // とっても大事
                     try
                     {
-                        installedPrinterCount = PrinterSettings.InstalledPrinters.Count;
+                        lock (printerListLock)
+                        {
+                            installedPrinterCount = PrinterSettings.InstalledPrinters.Count;
+                        }
                     }
                     catch
                     {

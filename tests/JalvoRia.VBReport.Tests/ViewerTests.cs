@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using NPOI.SS.UserModel;
 using Xunit;
 
 namespace JalvoRia.VBReport.Tests
@@ -9,16 +10,37 @@ namespace JalvoRia.VBReport.Tests
     /// </summary>
     public class ViewerTests
     {
+        /// <summary>
+        /// Waits for the page as the example program does: the document is handed over and events
+        /// are pumped until the timer shows page 1, without reading PageCount first.
+        /// </summary>
         [Fact]
         public void Preview_ShowsFirstPageTotalSheetAndPaper()
         {
-            using (Host host = new Host(Books.Sales()))
+            string book = Books.Grid(94, 2, (wb, s) =>
             {
-                Assert.Equal(3, host.Viewer.PageCount);
-                Assert.Equal(" / 3", host.Item("toolStripTotalPageLabel").Text);
+                ISheet wide = wb.CreateSheet("横");
+                wide.PrintSetup.PaperSize = 9;
+                wide.PrintSetup.Landscape = true;
+                for (int r = 0; r < 20; r++)
+                {
+                    wide.CreateRow(r).CreateCell(0).SetCellValue(r);
+                }
+                wide.SetRowBreak(9);
+                wb.CreateSheet("B5").CreateRow(0).CreateCell(0).SetCellValue("B5");
+                wb.GetSheet("B5").PrintSetup.PaperSize = 13;
+            });
+            using (Host host = new Host())
+            {
+                host.Viewer.Document = new Document(book);
+                host.Pump(() => host.Item("toolStripPageTextBox").Text == "1" && host.Item("toolStripTotalPageLabel").Text == " / 6");
                 Assert.Equal("1", host.Item("toolStripPageTextBox").Text);
-                Assert.Equal("売上", host.Item("toolStripStatusLabelStatus").Text);
+                Assert.Equal(" / 6", host.Item("toolStripTotalPageLabel").Text);
+                Assert.Equal("表", host.Item("toolStripStatusLabelStatus").Text);
                 Assert.Equal("A4 : 縦", host.Item("toolStripStatusLabelPaperName").Text);
+                Assert.Equal(6, host.Viewer.PageCount);
+                host.Viewer.ViewPage = 6;
+                Assert.Equal("B5 (JIS) : 縦", host.Item("toolStripStatusLabelPaperName").Text);
                 Assert.Equal("PDF", host.Viewer.PrinterName);
                 Assert.Empty(host.Errors);
             }
