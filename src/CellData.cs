@@ -1,5 +1,7 @@
 using System.Drawing;
+using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
 
 namespace JalvoRia.VBReport
 {
@@ -16,6 +18,8 @@ namespace JalvoRia.VBReport
         internal StringAlignment vertical;
         internal bool wrap;
         internal BorderStyle[] borders;                 // 左、上、右、下
+        internal Color fillColor;                       // 塗りつぶしの色 (Color.Empty : なし)
+        internal Color fontColor;
 
         internal CellData(ICell cell, DataFormatter formatter, IFormulaEvaluator evaluator)
         {
@@ -59,6 +63,17 @@ namespace JalvoRia.VBReport
             vertical = (style.VerticalAlignment == VerticalAlignment.Top) ? StringAlignment.Near : (style.VerticalAlignment == VerticalAlignment.Center ? StringAlignment.Center : StringAlignment.Far);
             wrap = style.WrapText;
             borders = new BorderStyle[] { style.BorderLeft, style.BorderTop, style.BorderRight, style.BorderBottom };
+            fillColor = (style.FillPattern == FillPattern.SolidForeground) ? ToColor(style.FillForegroundColorColor, Color.Empty) : Color.Empty;
+            fontColor = ToColor((font is XSSFFont) ? (IColor)((XSSFFont)font).GetXSSFColor() : ((HSSFFont)font).GetHSSFColor((HSSFWorkbook)cell.Sheet.Workbook), Color.Black);
+        }
+
+        /// <summary>
+        /// NPOI の色 (パレットの番号の色か RGB) を返します。色がないときは none を返します。
+        /// </summary>
+        private static Color ToColor(IColor color, Color none)
+        {
+            byte[] rgb = (color == null) ? null : color.RGB;
+            return (rgb == null) ? none : Color.FromArgb(rgb[0], rgb[1], rgb[2]);
         }
 
         internal bool HasBorder

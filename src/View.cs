@@ -43,6 +43,7 @@ namespace JalvoRia.VBReport
         private float[] rowY = new float[0];                    // ページの行の上端、最後は下端
         private List<TextItem> texts = new List<TextItem>();
         private List<LineItem> lines = new List<LineItem>();
+        private List<FillItem> fills = new List<FillItem>();
         private Dictionary<string, Font> fonts = new Dictionary<string, Font>();
 
         private class TextItem
@@ -51,6 +52,13 @@ namespace JalvoRia.VBReport
             internal Font font;
             internal RectangleF rect;
             internal StringFormat format;
+            internal Color color;
+        }
+
+        private class FillItem
+        {
+            internal RectangleF rect;
+            internal Color color;
         }
 
         private class LineItem
@@ -179,6 +187,17 @@ namespace JalvoRia.VBReport
             vd.marginArea = new Rectangle((int)(vd.margins[0] * dpiX), (int)(vd.margins[1] * dpiY), (int)(vd.margins[2] * dpiX), (int)(vd.margins[3] * dpiY));
             double roomX = vd.paperWidth - vd.marginArea.X - vd.marginArea.Width;
             double roomY = vd.paperHeight - vd.marginArea.Y - vd.marginArea.Height;
+            if (vd.fitToPage)
+            {
+                // 次のページ数に合わせるときは、印刷範囲が横 fitWidth、縦 fitHeight ページ (0 は制限なし)
+                // に収まる最大の率 (100 % まで、Excel と同じく 10 % から) を拡大縮小率にします。
+                vd.scale = 100;
+                while (vd.scale > 10 && (vd.fitWidth != 0 && Bands(vd.columnWidths, vd.printArea.Left, vd.printArea.Right, dpiX / 72.0 * vd.scale / 100.0, roomX, vd.columnBreaks).Count > vd.fitWidth
+                    || vd.fitHeight != 0 && Bands(vd.rowHeights, vd.printArea.Top, vd.printArea.Bottom, dpiY / 72.0 * vd.scale / 100.0, roomY, vd.rowBreaks).Count > vd.fitHeight))
+                {
+                    vd.scale--;
+                }
+            }
             double kx = dpiX / 72.0 * vd.scale / 100.0;
             double ky = dpiY / 72.0 * vd.scale / 100.0;
             double total = 0;
@@ -187,7 +206,7 @@ namespace JalvoRia.VBReport
                 total += vd.columnWidths[c] * kx;
             }
             vd.fitScale = (overFit && total > roomX) ? roomX / total : 1.0;
-            List<int[]> columns = Bands(vd.columnWidths, vd.printArea.Left, vd.printArea.Right, kx * vd.fitScale, roomX, new List<int>());
+            List<int[]> columns = Bands(vd.columnWidths, vd.printArea.Left, vd.printArea.Right, kx * vd.fitScale, roomX, vd.columnBreaks);
             List<int[]> rows = Bands(vd.rowHeights, vd.printArea.Top, vd.printArea.Bottom, ky * vd.fitScale, roomY, vd.rowBreaks);
             foreach (int[] c in columns)
             {
@@ -211,7 +230,7 @@ namespace JalvoRia.VBReport
         }
 
         /// <summary>
-        /// 列か行を、room に収まるところと改ページの行で区切ります。区切りごとに { 最初, 最後 + 1 }
+        /// 列か行を、room に収まるところと改ページの列か行で区切ります。区切りごとに { 最初, 最後 + 1 }
         /// を返します。
         /// </summary>
         private static List<int[]> Bands(double[] sizes, int first, int end, double k, double room, List<int> breaks)
@@ -255,6 +274,7 @@ namespace JalvoRia.VBReport
             itemPage = viewPage;
             texts.Clear();
             lines.Clear();
+            fills.Clear();
             foreach (Font f in fonts.Values)
             {
                 f.Dispose();
@@ -280,6 +300,13 @@ namespace JalvoRia.VBReport
                     }
                     RectangleF cell = Cell(page, c, r, 1, 1);
                     AddBorders(cell, cd.borders, dpiX / 72.0 * k);
+                    if (!cd.fillColor.IsEmpty)
+                    {
+                        FillItem fill = new FillItem();
+                        fill.rect = cell;
+                        fill.color = cd.fillColor;
+                        fills.Add(fill);
+                    }
                     Rectangle merged = vd.mergedAreas.Find(m => m.Contains(c, r));
                     if (cd.text.Length == 0 || !merged.IsEmpty && (merged.X != c || merged.Y != r))
                     {
@@ -287,6 +314,7 @@ namespace JalvoRia.VBReport
                     }
                     TextItem t = new TextItem();
                     t.text = cd.text;
+                    t.color = cd.fontColor;
                     string key = cd.fontName + "/" + cd.fontSize + "/" + cd.fontStyle;
                     if (!fonts.TryGetValue(key, out t.font))
                     {
@@ -440,6 +468,10 @@ namespace JalvoRia.VBReport
                     }
                 }
             }
+            foreach (FillItem fill in fills)
+            {
+                vg.FillRectangle(fill.color, fill.rect);
+            }
             foreach (LineItem l in lines)
             {
                 using (Pen pen = new Pen(Color.Black, l.width))
@@ -452,7 +484,7 @@ namespace JalvoRia.VBReport
             {
                 if (t.rect.IntersectsWith(visible))
                 {
-                    vg.DrawText(t.text, t.font, t.rect, t.format);
+                    vg.DrawText(t.text, t.font, t.color, t.rect, t.format);
                 }
             }
             g.Restore(state);

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 
@@ -20,6 +21,9 @@ namespace JalvoRia.VBReport
         internal bool userPaper;                            // ドライバ定義の用紙
         internal int orientation;                           // 0 : 横  2 : 縦
         internal int scale;                                 // 拡大縮小率 (%)
+        internal bool fitToPage;                            // 次のページ数に合わせて印刷する
+        internal int fitWidth;                              // 横のページ数 (0 : 指定なし)
+        internal int fitHeight;                             // 縦のページ数 (0 : 指定なし)
         internal int resolution;
         internal PaperInfo paperInfo;                       // 出力する用紙
         internal double[] margins;                          // 余白 (インチ) 左、上、右、下
@@ -40,6 +44,7 @@ namespace JalvoRia.VBReport
         internal List<Rectangle> mergedAreas = new List<Rectangle>();  // 列 (X, Width) と行 (Y, Height)
         internal Rectangle printArea;                       // 列 (X, Width) と行 (Y, Height)
         internal List<int> rowBreaks = new List<int>();     // この行の後で改ページ
+        internal List<int> columnBreaks = new List<int>();  // この列の後で改ページ
 
         // プリンタがないときに使う用紙
         private static readonly PaperInfo[] papers =
@@ -71,6 +76,11 @@ namespace JalvoRia.VBReport
             userPaper = paperKind > Tools.MaxPaper;
             orientation = ps.Landscape ? 0 : 2;
             scale = (ps.Scale > 0) ? ps.Scale : 100;
+            // .xls: NPOI reads the sheet's fit-to-page flag through Autobreaks, and FitToPage through
+            // the flag that shows automatic page breaks (on by default).
+            fitToPage = (sheet is HSSFSheet) ? sheet.Autobreaks : sheet.FitToPage;
+            fitWidth = ps.FitWidth;
+            fitHeight = ps.FitHeight;
             resolution = ps.HResolution;
             Load(sheet, evaluator);
         }
@@ -104,7 +114,7 @@ namespace JalvoRia.VBReport
                 foreach (ICell cell in row.Cells)
                 {
                     CellData cd = new CellData(cell, formatter, evaluator);
-                    if (cd.text.Length != 0 || cd.HasBorder)
+                    if (cd.text.Length != 0 || cd.HasBorder || !cd.fillColor.IsEmpty)
                     {
                         cells[Key(r, cell.ColumnIndex)] = cd;
                         lastColumn = System.Math.Max(lastColumn, cell.ColumnIndex);
@@ -137,6 +147,7 @@ namespace JalvoRia.VBReport
                 rowHeights[r] = (row == null) ? sheet.DefaultRowHeightInPoints : (row.ZeroHeight ? 0 : row.HeightInPoints);
             }
             rowBreaks = new List<int>(sheet.RowBreaks);
+            columnBreaks = new List<int>(sheet.ColumnBreaks);
         }
 
         /// <summary>

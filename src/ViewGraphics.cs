@@ -32,9 +32,20 @@ namespace JalvoRia.VBReport
             }
         }
 
-        internal void DrawText(string text, Font font, RectangleF rect, StringFormat format)
+        internal void DrawText(string text, Font font, Color color, RectangleF rect, StringFormat format)
         {
-            graphics.DrawString(text, font, Brushes.Black, rect, format);
+            using (SolidBrush brush = new SolidBrush(color))
+            {
+                graphics.DrawString(text, font, brush, rect, format);
+            }
+        }
+
+        internal void FillRectangle(Color color, RectangleF rect)
+        {
+            using (SolidBrush brush = new SolidBrush(color))
+            {
+                graphics.FillRectangle(brush, rect);
+            }
         }
 
         internal void DrawLine(Pen pen, float x1, float y1, float x2, float y2)

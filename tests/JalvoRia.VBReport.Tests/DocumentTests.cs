@@ -77,6 +77,7 @@ namespace JalvoRia.VBReport.Tests
 
         /// <summary>
         /// 20 pt rows and 100 pt columns on A4 with 0.75 inch margins: 36 rows and 4 columns a page.
+        /// Fit to one page wide, 10 columns take 48 %, and 100 rows two pages down.
         /// </summary>
         [Theory]
         [InlineData("rows", 3)]
@@ -87,9 +88,12 @@ namespace JalvoRia.VBReport.Tests
         [InlineData("overfit", 1)]
         [InlineData("printarea", 1)]
         [InlineData("pageinfo", 2)]
+        [InlineData("fitwidth", 2)]
+        [InlineData("fitheight", 1)]
+        [InlineData("columnbreak", 6)]
         public void Layout_BreaksPagesByPaperScaleBreaksAndSelection(string rule, int pages)
         {
-            string book = (rule == "columns" || rule == "overfit") ? Books.Grid(10, 10) : Books.Grid(100, 2, (wb, s) =>
+            string book = (rule == "columns" || rule == "overfit") ? Books.Grid(10, 10) : Books.Grid(100, rule == "fitwidth" ? 10 : 2, (wb, s) =>
             {
                 switch (rule)
                 {
@@ -104,6 +108,15 @@ namespace JalvoRia.VBReport.Tests
                         break;
                     case "printarea":
                         wb.SetPrintArea(0, "$A$1:$B$10");
+                        break;
+                    case "fitwidth":
+                    case "fitheight":
+                        s.FitToPage = true;
+                        s.PrintSetup.FitWidth = (short)(rule == "fitwidth" ? 1 : 0);
+                        s.PrintSetup.FitHeight = (short)(rule == "fitwidth" ? 0 : 1);
+                        break;
+                    case "columnbreak":
+                        s.SetColumnBreak(0);
                         break;
                 }
             });

@@ -174,6 +174,35 @@ namespace JalvoRia.VBReport.Tests
         }
 
         [Fact]
+        public void CellColours_FillAndFontColourAreDrawnOnThePage()
+        {
+            foreach (IWorkbook wb in new IWorkbook[] { new NPOI.XSSF.UserModel.XSSFWorkbook(), new NPOI.HSSF.UserModel.HSSFWorkbook() })
+            {
+                ISheet s = wb.CreateSheet("色");
+                IFont font = wb.CreateFont();
+                font.IsBold = true;
+                font.FontHeightInPoints = 20;
+                font.Color = IndexedColors.Red.Index;
+                ICellStyle style = wb.CreateCellStyle();
+                style.SetFont(font);
+                style.FillPattern = FillPattern.SolidForeground;
+                style.FillForegroundColor = IndexedColors.Yellow.Index;
+                s.SetColumnWidth(0, 30 * 256);
+                s.CreateRow(0).HeightInPoints = 30;
+                s.GetRow(0).CreateCell(0).SetCellValue("■■■■");
+                s.GetRow(0).GetCell(0).CellStyle = style;
+                s.CreateRow(1).CreateCell(0).SetCellValue("■■■■");
+                using (Host host = new Host(Books.Save(wb, wb is NPOI.HSSF.UserModel.HSSFWorkbook ? ".xls" : ".xlsx")))
+                using (Bitmap page = host.Snapshot())
+                {
+                    Assert.True(Count(page, c => c.R > 200 && c.G > 200 && c.B < 80) > 2000);
+                    Assert.True(Count(page, c => c.R > 200 && c.G < 60 && c.B < 60) > 500);
+                    Assert.True(Count(page, c => c.R < 60 && c.G < 60 && c.B < 60) > 500);
+                }
+            }
+        }
+
+        [Fact]
         public void Look_PrintButtonFollowsThePrintMenuAndIconSizeSetsTheToolbarHeight()
         {
             using (Host host = new Host(Books.Sales()))
