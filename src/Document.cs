@@ -148,6 +148,24 @@ namespace JalvoRia.VBReport
                 ms.Position = 0;
                 copy = WorkbookFactory.Create(ms);
             }
+            // 他のシートを参照する数式は、そのシートを削除する前に計算した値にします。
+            IFormulaEvaluator evaluator = copy.GetCreationHelper().CreateFormulaEvaluator();
+            ISheet sheet = copy.GetSheetAt(index);
+            for (int r = 0; r <= sheet.LastRowNum; r++)
+            {
+                IRow row = sheet.GetRow(r);
+                if (row == null)
+                {
+                    continue;
+                }
+                foreach (ICell cell in row.Cells)
+                {
+                    if (cell.CellType == CellType.Formula && cell.CellFormula.Contains("!"))
+                    {
+                        evaluator.EvaluateInCell(cell);
+                    }
+                }
+            }
             for (int i = copy.NumberOfSheets - 1; i >= 0; i--)
             {
                 if (i != index)

@@ -2045,6 +2045,7 @@ namespace JalvoRia.VBReport
                         return err;
                     }
                     err = view.SavePDF2(pdfFS, 1, i);
+                    pdfFS.Close();
                 }
             }
             if (showProgressDialog)

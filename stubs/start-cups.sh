@@ -3,11 +3,13 @@
 # default printer. Its PPD is the cups-pdf one with 1/6 inch of non-printable edge on every side,
 # as an office printer has. Printed jobs land as PDF files in $PRINT_OUT (default /tmp/vbreport-print).
 # Usage: stubs/start-cups.sh          starts cupsd, prints its pid on the last line
-#        stubs/start-cups.sh stop     stops it
+#        stubs/start-cups.sh stop     stops the cupsd this script started, and no other
 set -e
 out=${PRINT_OUT:-/tmp/vbreport-print}
-if [ "$1" = stop ]; then
-  pkill -x cupsd || true
+pidfile=/tmp/vbreport-cupsd.pid
+if [ "${1:-}" = stop ]; then
+  [ -f "$pidfile" ] && kill "$(cat "$pidfile")" 2>/dev/null || true
+  rm -f "$pidfile"
   exit 0
 fi
 mkdir -p "$out" /run/cups
@@ -16,6 +18,7 @@ grep -q '^FileDevice Yes' /etc/cups/cups-files.conf || echo 'FileDevice Yes' >> 
 sed -i "s|^#\?Out .*|Out $out|" /etc/cups/cups-pdf.conf
 if ! lpstat -r 2>/dev/null | grep -q 'is running'; then
   setsid /usr/sbin/cupsd -f > /dev/null 2>&1 < /dev/null &
+  echo $! > "$pidfile"
   for i in $(seq 1 50); do lpstat -r 2>/dev/null | grep -q 'is running' && break; sleep 0.2; done
   sleep 1
 fi
@@ -25,4 +28,4 @@ awk '/^\*ImageableArea /{ split($0, a, "\""); split(a[2], v, " "); printf "%s\"%
 lpadmin -p PDF -E -v cups-pdf:/ -P "$ppd"
 lpadmin -d PDF
 echo "printer PDF ready, output in $out"
-pgrep -x cupsd
+cat "$pidfile" 2>/dev/null || true

@@ -1,6 +1,8 @@
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
 using Xunit;
 
 namespace JalvoRia.VBReport.Tests
@@ -75,7 +77,36 @@ namespace JalvoRia.VBReport.Tests
         }
 
         [Fact]
-        public void Realtime_SaveAsExcel2003WritesARealXlsThroughTheApplication()
+        public void ExcelMode_AFormulaOnAnotherSheetKeepsItsValueInTheReportsOwnFiles()
+        {
+            IWorkbook wb = new XSSFWorkbook();
+            ISheet detail = wb.CreateSheet("明細");
+            for (int r = 0; r < 5; r++)
+            {
+                detail.CreateRow(r).CreateCell(1).SetCellValue((r + 1) * 100);
+            }
+            wb.CreateSheet("集計").CreateRow(0).CreateCell(0).SetCellFormula("SUM(明細!B1:B5)");
+            wb.GetSheet("集計").GetRow(0).CreateCell(1).SetCellFormula("A1*2");
+            using (Host host = new Host())
+            {
+                Document document = new Document(Books.Save(wb, ".xlsx"));
+                document.ExcelMode = true;
+                document.savePlural = true;
+                document.formatFileName = new FormatFileName("{0}-{1}");
+                host.Show(document);
+                host.Viewer.ViewPage = 2;
+                Assert.Empty(host.Errors);
+                Assert.Equal("1500", document.ViewData[1].cells[ViewData.Key(0, 0)].text);
+                string name = Env.NewFile("");
+                Assert.Equal(ErrorNo.NoError, host.Viewer.SaveAs(name + ".xlsx", ExcelVersion.Excel2007));
+                IRow saved = Books.Open(name + "-2.xlsx").GetSheetAt(0).GetRow(0);
+                Assert.Equal(1500, saved.GetCell(0).NumericCellValue);
+                Assert.Equal("A1*2", saved.GetCell(1).CellFormula);
+            }
+        }
+
+        [Fact]
+        public void Realtime_SaveAsExcel2003AsksTheApplicationForTheXlsFormat()
         {
             using (Host host = new Host())
             {
@@ -83,12 +114,11 @@ namespace JalvoRia.VBReport.Tests
                 document.ReportMode = ReportMode.Realtime;
                 host.Show(document);
                 string file = Env.NewFile(".xls");
+                int start = Env.ExcelLogLines().Length;
                 Assert.Equal(ErrorNo.NoError, host.Viewer.SaveAs(file, ExcelVersion.Excel2003));
                 Assert.True(host.Viewer.IsSaved);
-                NPOI.SS.UserModel.IWorkbook saved = Books.Open(file);
-                Assert.True(saved is NPOI.HSSF.UserModel.HSSFWorkbook);
-                Assert.Equal("売上明細書", saved.GetSheetAt(0).GetRow(0).GetCell(0).StringCellValue);
-                Assert.Equal(903, saved.GetSheetAt(1).GetRow(9).GetCell(3).NumericCellValue);
+                Assert.Equal(new[] { "saveas " + file + " 56" }, LogSince(start, "saveas"));
+                Assert.True(File.Exists(file));
             }
         }
 

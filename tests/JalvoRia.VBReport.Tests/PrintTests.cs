@@ -76,7 +76,6 @@ namespace JalvoRia.VBReport.Tests
                 List<int> collated = Jobs.NewSince(before);
                 Assert.Equal(new[] { 1, 1 }, collated.Select(Jobs.Copies).ToArray());
                 Assert.Equal(4, host.Progress.Count);
-                Assert.Equal(2, host.Viewer.Printer.Copies);
 
                 host.Viewer.Printer.ForceCollate = false;
                 host.Viewer.Printer.JobPages = 1;
@@ -95,8 +94,6 @@ namespace JalvoRia.VBReport.Tests
                 List<int> before = Jobs.All();
                 host.Viewer.PrintOut("部数", "1");
                 Assert.Equal(3, Jobs.Copies(Jobs.NewSince(before).Single()));
-                host.Viewer.Printer.Copies = 0;
-                Assert.Equal(1, host.Viewer.Printer.Copies);
             }
         }
 

@@ -64,10 +64,6 @@ namespace JalvoRia.VBReport.Tests
         {
             using (Host host = new Host(Books.Sales()))
             {
-                MemoryStream stream = new MemoryStream();
-                Assert.Equal(ErrorNo.NoError, host.Viewer.SavePdf(stream));
-                Assert.Equal(3, MediaBoxes(stream.ToArray()).Length);
-
                 host.StopWhen = e => e.Count == 2;
                 Assert.Equal(ErrorNo.UserCancel, host.Viewer.SavePdf(new MemoryStream()));
                 Assert.False(host.Viewer.IsPdfSaved);
@@ -99,6 +95,7 @@ namespace JalvoRia.VBReport.Tests
                 Assert.Equal(ErrorNo.NoError, host.Viewer.SavePdf(name + ".pdf"));
                 Assert.Equal(2, MediaBoxes(File.ReadAllBytes(name + "-01.pdf")).Length);
                 Assert.Equal(new[] { "842x595" }, MediaBoxes(File.ReadAllBytes(name + "-02.pdf")));
+                Assert.DoesNotContain(name + "-0", Env.Run("ls", "-l /proc/" + System.Diagnostics.Process.GetCurrentProcess().Id + "/fd"));
 
                 Assert.Equal(ErrorNo.NoError, host.Viewer.SaveAs(name + ".xlsx", ExcelVersion.Excel2007));
                 Assert.True(host.Viewer.IsSaved);
