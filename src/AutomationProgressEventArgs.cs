@@ -5,15 +5,39 @@ namespace JalvoRia.VBReport
     /// </summary>
     internal class AutomationProgressEventArgs : System.EventArgs
     {
-        internal ProgressType Type { get; private set; }
-        internal int Count { get; private set; }
-        internal int Total { get; private set; }
+        private ProgressType type;
+        private int count;
+        private int total;
 
         internal AutomationProgressEventArgs(ProgressType type, int count, int total)
         {
-            Type = type;
-            Count = count;
-            Total = total;
+            this.type = type;
+            this.count = count;
+            this.total = total;
+        }
+
+        internal ProgressType Type
+        {
+            get
+            {
+                return type;
+            }
+        }
+
+        internal int Count
+        {
+            get
+            {
+                return count;
+            }
+        }
+
+        internal int Total
+        {
+            get
+            {
+                return total;
+            }
         }
     }
 }

@@ -80,7 +80,14 @@ namespace JalvoRia.VBReport
         {
             get
             {
-                return System.Array.Exists(borders, b => b != BorderStyle.None);
+                foreach (BorderStyle b in borders)
+                {
+                    if (b != BorderStyle.None)
+                    {
+                        return true;
+                    }
+                }
+                return false;
             }
         }
     }

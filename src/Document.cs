@@ -18,6 +18,13 @@ namespace JalvoRia.VBReport
         private ReportAutomation automation = new ReportAutomation();
         private bool isOpen;
         private bool isValid;
+        private bool excelMode;
+        private ReportMode reportMode;
+        private int pdfQuality;
+        private ExcelFileType excelFileType;
+        private ViewMode viewMode = ViewMode.Preview;
+        private bool isViewing;
+        private bool isProcessing;
 
         /// <summary>
         /// true のとき、保存は帳票ごとに formatFileName の名前のファイルに分けます。
@@ -49,7 +56,7 @@ namespace JalvoRia.VBReport
             {
                 throw new IOException(string.Format("ブック {0} を開けません。{1}", fileName, e.Message), e);
             }
-            ExcelFileType = (workbook is XSSFWorkbook) ? ExcelFileType.Excel2007 : ExcelFileType.Excel2003;
+            excelFileType = (workbook is XSSFWorkbook) ? ExcelFileType.Excel2007 : ExcelFileType.Excel2003;
             IFormulaEvaluator evaluator = workbook.GetCreationHelper().CreateFormulaEvaluator();
             for (int i = 0; i < workbook.NumberOfSheets; i++)
             {
@@ -63,22 +70,84 @@ namespace JalvoRia.VBReport
         /// <summary>
         /// 表示・印刷・保存に Excel を使うかどうか
         /// </summary>
-        public bool ExcelMode { get; set; }
+        public bool ExcelMode
+        {
+            get
+            {
+                return excelMode;
+            }
+            set
+            {
+                excelMode = value;
+            }
+        }
 
-        public ReportMode ReportMode { get; set; }
+        public ReportMode ReportMode
+        {
+            get
+            {
+                return reportMode;
+            }
+            set
+            {
+                reportMode = value;
+            }
+        }
 
         /// <summary>
         /// プリンタがないときの PDF の解像度 (dpi)。0 は指定なし
         /// </summary>
-        public int PdfQuality { get; set; }
+        public int PdfQuality
+        {
+            get
+            {
+                return pdfQuality;
+            }
+            set
+            {
+                pdfQuality = value;
+            }
+        }
 
-        public ExcelFileType ExcelFileType { get; private set; }
+        public ExcelFileType ExcelFileType
+        {
+            get
+            {
+                return excelFileType;
+            }
+        }
 
-        internal ViewMode ViewMode { get; private set; }
+        internal ViewMode ViewMode
+        {
+            get
+            {
+                return viewMode;
+            }
+        }
 
-        internal bool IsViewing { get; set; }
+        internal bool IsViewing
+        {
+            get
+            {
+                return isViewing;
+            }
+            set
+            {
+                isViewing = value;
+            }
+        }
 
-        internal bool IsProcessing { get; set; }
+        internal bool IsProcessing
+        {
+            get
+            {
+                return isProcessing;
+            }
+            set
+            {
+                isProcessing = value;
+            }
+        }
 
         internal bool IsOpen
         {

@@ -74,6 +74,11 @@ namespace JalvoRia.VBReport
             return first;
         }
 
+        private static int CompareFrom(int[] a, int[] b)
+        {
+            return a[0].CompareTo(b[0]);
+        }
+
         /// <summary>
         /// 範囲が選ぶページ数（重なりは 1 回、上限は int.MaxValue）
         /// </summary>
@@ -82,7 +87,7 @@ namespace JalvoRia.VBReport
             get
             {
                 List<int[]> sorted = new List<int[]>(ranges);
-                sorted.Sort((a, b) => a[0].CompareTo(b[0]));
+                sorted.Sort(CompareFrom);
                 long total = 0;
                 long next = 1;                                          // まだ数えていない最初のページ
                 foreach (int[] r in sorted)

@@ -5,14 +5,42 @@ namespace JalvoRia.VBReport
     /// </summary>
     internal class PDFPageSavedEventArgs : System.EventArgs
     {
-        internal int PageNumber { get; private set; }
-        internal int TotalPage { get; private set; }
-        internal bool Stop { get; set; }
+        private int pageNumber;
+        private int totalPage;
+        private bool stop;
 
         internal PDFPageSavedEventArgs(int pageNumber, int totalPage)
         {
-            PageNumber = pageNumber;
-            TotalPage = totalPage;
+            this.pageNumber = pageNumber;
+            this.totalPage = totalPage;
+        }
+
+        internal int PageNumber
+        {
+            get
+            {
+                return pageNumber;
+            }
+        }
+
+        internal int TotalPage
+        {
+            get
+            {
+                return totalPage;
+            }
+        }
+
+        internal bool Stop
+        {
+            get
+            {
+                return stop;
+            }
+            set
+            {
+                stop = value;
+            }
         }
     }
 }

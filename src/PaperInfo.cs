@@ -5,9 +5,57 @@ namespace JalvoRia.VBReport
     /// </summary>
     internal class PaperInfo
     {
-        internal short Kind { get; set; }
-        internal string PaperName { get; set; }
-        internal int Width { get; set; }
-        internal int Height { get; set; }
+        private short kind;
+        private string paperName;
+        private int width;
+        private int height;
+
+        internal short Kind
+        {
+            get
+            {
+                return kind;
+            }
+            set
+            {
+                kind = value;
+            }
+        }
+
+        internal string PaperName
+        {
+            get
+            {
+                return paperName;
+            }
+            set
+            {
+                paperName = value;
+            }
+        }
+
+        internal int Width
+        {
+            get
+            {
+                return width;
+            }
+            set
+            {
+                width = value;
+            }
+        }
+
+        internal int Height
+        {
+            get
+            {
+                return height;
+            }
+            set
+            {
+                height = value;
+            }
+        }
     }
 }

@@ -55,7 +55,14 @@ namespace JalvoRia.VBReport
             byte[] jpeg;
             using (MemoryStream ms = new MemoryStream())
             {
-                ImageCodecInfo codec = System.Array.Find(ImageCodecInfo.GetImageEncoders(), c => c.FormatID == ImageFormat.Jpeg.Guid);
+                ImageCodecInfo codec = null;
+                foreach (ImageCodecInfo c in ImageCodecInfo.GetImageEncoders())
+                {
+                    if (c.FormatID == ImageFormat.Jpeg.Guid)
+                    {
+                        codec = c;
+                    }
+                }
                 EncoderParameters quality = new EncoderParameters(1);
                 quality.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 90L);
                 page.Save(ms, codec, quality);
@@ -82,7 +89,12 @@ namespace JalvoRia.VBReport
             Begin(1);
             Write("<< /Type /Catalog /Pages 2 0 R >>\nendobj\n");
             Begin(2);
-            Write("<< /Type /Pages /Kids [" + string.Join(" ", pages.ConvertAll(p => p + " 0 R").ToArray()) + "] /Count " + pages.Count + " >>\nendobj\n");
+            StringBuilder kids = new StringBuilder();
+            foreach (int page in pages)
+            {
+                kids.Append(page + " 0 R ");
+            }
+            Write("<< /Type /Pages /Kids [" + kids.ToString().TrimEnd() + "] /Count " + pages.Count + " >>\nendobj\n");
             long xref = position;
             StringBuilder sb = new StringBuilder("xref\n0 " + (offsets.Count + 1) + "\n0000000000 65535 f \n");
             foreach (long offset in offsets)

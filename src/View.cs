@@ -307,7 +307,7 @@ namespace JalvoRia.VBReport
                         fill.color = cd.fillColor;
                         fills.Add(fill);
                     }
-                    Rectangle merged = vd.mergedAreas.Find(m => m.Contains(c, r));
+                    Rectangle merged = MergedArea(vd, c, r);
                     if (cd.text.Length == 0 || !merged.IsEmpty && (merged.X != c || merged.Y != r))
                     {
                         continue;
@@ -329,6 +329,21 @@ namespace JalvoRia.VBReport
                     texts.Add(t);
                 }
             }
+        }
+
+        /// <summary>
+        /// 列 c、行 r を含む結合セルの範囲。結合していなければ Rectangle.Empty を返します。
+        /// </summary>
+        private static Rectangle MergedArea(ViewData vd, int c, int r)
+        {
+            foreach (Rectangle m in vd.mergedAreas)
+            {
+                if (m.Contains(c, r))
+                {
+                    return m;
+                }
+            }
+            return Rectangle.Empty;
         }
 
         private static float[] Positions(double[] sizes, int first, int count, int start, double k)

@@ -62,7 +62,13 @@ namespace JalvoRia.VBReport
         {
             IPrintSetup ps = sheet.PrintSetup;
             paperKind = ps.PaperSize;
-            paperInfo = System.Array.Find(papers, p => p.Kind == paperKind);
+            foreach (PaperInfo p in papers)
+            {
+                if (p.Kind == paperKind)
+                {
+                    paperInfo = p;
+                }
+            }
             if (paperInfo != null)
             {
                 paperName = paperInfo.PaperName;

@@ -21,13 +21,18 @@ namespace ExcelStub
     public class Application
     {
         private List<Workbook> open = new List<Workbook>();
+        private bool displayAlerts;
 
         public string Version
         {
             get { return "16.0"; }
         }
 
-        public bool DisplayAlerts { get; set; }
+        public bool DisplayAlerts
+        {
+            get { return displayAlerts; }
+            set { displayAlerts = value; }
+        }
 
         public Workbooks Workbooks
         {
@@ -82,20 +87,28 @@ namespace ExcelStub
     public class Workbook
     {
         private Application application;
+        private IWorkbook workbook;
+        private string fullName;
 
         internal Workbook(Application application, string fileName)
         {
             this.application = application;
-            FullName = fileName;
+            fullName = fileName;
             using (FileStream fs = File.OpenRead(fileName))
             {
-                Book = WorkbookFactory.Create(fs);
+                workbook = WorkbookFactory.Create(fs);
             }
         }
 
-        internal IWorkbook Book { get; private set; }
+        internal IWorkbook Book
+        {
+            get { return workbook; }
+        }
 
-        public string FullName { get; private set; }
+        public string FullName
+        {
+            get { return fullName; }
+        }
 
         public void Save()
         {
