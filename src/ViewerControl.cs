@@ -193,7 +193,7 @@ namespace JalvoRia.VBReport
         ViewData saveViewData;
 
         object syncLock = new object();
-        static object printerListLock = new object();                           // InstalledPrinters の読み出しを重ねない (Mono は共有の表を読み直す)
+        static object printerListLock = new object();                           // InstalledPrinters() の読み出しを重ねない
 
         PaperInfo[] paperInfos = null;                                          // コントロール対応の用紙情報配列
         ViewerStatus viewerStatus;                                              // ビュアー状態
@@ -2366,11 +2366,7 @@ namespace JalvoRia.VBReport
                 if (String.Compare(setPrinterName, printerName, true) != 0)
                 {
                     int count = 0;
-                    PrinterSettings.StringCollection installedPrinters;
-                    lock (printerListLock)
-                    {
-                        installedPrinters = PrinterSettings.InstalledPrinters;
-                    }
+                    PrinterSettings.StringCollection installedPrinters = InstalledPrinters();
                     foreach (string pn in installedPrinters)
                     {
                         if (String.Compare(pn, setPrinterName, true) == 0)
@@ -2718,6 +2714,18 @@ namespace JalvoRia.VBReport
         }
 
         /// <summary>
+        /// インストールされているプリンタの一覧。Mono は読むたびに共有の表を作り直すので、
+        /// レイアウトのスレッドと timer の読み出しを重ねません。
+        /// </summary>
+        private static PrinterSettings.StringCollection InstalledPrinters()
+        {
+            lock (printerListLock)
+            {
+                return PrinterSettings.InstalledPrinters;
+            }
+        }
+
+        /// <summary>
         /// プリンタがインストールされているかどうかを取得します。
         /// true はインストールされている。
         /// </summary>
@@ -2728,10 +2736,7 @@ namespace JalvoRia.VBReport
                 int count;
                 try
                 {
-                    lock (printerListLock)
-                    {
-                        count = PrinterSettings.InstalledPrinters.Count;
-                    }
+                    count = InstalledPrinters().Count;
                 }
                 catch
                 {
@@ -3063,10 +3068,7 @@ namespace JalvoRia.VBReport
                     // とっても大事
                     try
                     {
-                        lock (printerListLock)
-                        {
-                            installedPrinterCount = PrinterSettings.InstalledPrinters.Count;
-                        }
+                        installedPrinterCount = InstalledPrinters().Count;
                     }
                     catch
                     {
