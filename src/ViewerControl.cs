@@ -4144,7 +4144,7 @@ namespace JalvoRia.VBReport
                 return;
             }
             string ss = string.Format("{0} %", pageZoom);
-            this.toolStripZoomComboBox.Text = ss;
+            this.toolStripZoomComboBox.ComboBox.Text = ss;
         }
 
         private void SetInternalPage(int internalPage)			// ページ指定

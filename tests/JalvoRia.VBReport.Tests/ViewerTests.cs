@@ -98,13 +98,22 @@ namespace JalvoRia.VBReport.Tests
                 Assert.Equal(160, host.Viewer.ViewZoom);
                 host.Press(Keys.Shift | Keys.M);
                 Assert.Equal(150, host.Viewer.ViewZoom);
+                // In, out, in, out: the second zoom-out writes the entry the box already holds.
+                host.Viewer.ViewZoom = 100;
+                ((ToolStripButton)host.Item("toolStripZoomInButton")).PerformClick();
+                ((ToolStripButton)host.Item("toolStripZoomOutButton")).PerformClick();
+                ((ToolStripButton)host.Item("toolStripZoomInButton")).PerformClick();
+                ((ToolStripButton)host.Item("toolStripZoomOutButton")).PerformClick();
+                Assert.Equal("100 %", combo.Text);
+                Assert.Equal(100, host.Viewer.InternalViewZoom);
 
-                host.Viewer.ViewZoom = 1000;
-                Assert.Equal(600, host.Viewer.ViewZoom);
-                Assert.False(host.Item("toolStripZoomInButton").Enabled);
+                combo.SelectedIndex = 7;
                 host.Viewer.ViewZoom = 5;
                 Assert.Equal(20, host.Viewer.ViewZoom);
                 Assert.False(host.Item("toolStripZoomOutButton").Enabled);
+                host.Viewer.ViewZoom = 9000;
+                Assert.Equal(600, host.Viewer.ViewZoom);
+                Assert.False(host.Item("toolStripZoomInButton").Enabled);
 
                 combo.SelectedIndex = 3;
                 Assert.Equal(50, host.Viewer.ViewZoom);
