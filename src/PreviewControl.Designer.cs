@@ -131,10 +131,10 @@ namespace JalvoRia.VBReport {
         private void vScrollBar_Scroll(object sender, ScrollEventArgs e) {
             switch (e.Type) {
                 case ScrollEventType.ThumbPosition:
-                case ScrollEventType.First:
-                case ScrollEventType.Last:
                 case ScrollEventType.EndScroll:
                     break;
+                case ScrollEventType.First:
+                case ScrollEventType.Last:
                 case ScrollEventType.LargeDecrement:
                 case ScrollEventType.LargeIncrement:
                     this.Invalidate();
@@ -151,10 +151,10 @@ namespace JalvoRia.VBReport {
         private void hScrollBar_Scroll(object sender, ScrollEventArgs e) {
             switch (e.Type) {
                 case ScrollEventType.ThumbPosition:
-                case ScrollEventType.First:
-                case ScrollEventType.Last:
                 case ScrollEventType.EndScroll:
                     break;
+                case ScrollEventType.First:
+                case ScrollEventType.Last:
                 case ScrollEventType.LargeDecrement:
                 case ScrollEventType.LargeIncrement:
                     this.Invalidate();
@@ -179,17 +179,17 @@ namespace JalvoRia.VBReport {
             int sizeMargin; //margin for maximum value of scrollbar.
             if (rectVScrollBar.Contains(e.X, e.Y) && vScroll) {
                 scrollBar = this.vScrollBar;
-                sizeMargin = Height - hScrollBar.Height; //vertical scrollbar sizeMargin
+                sizeMargin = Height - (hScroll ? hScrollBar.Height : 0); //vertical scrollbar sizeMargin
             } else if (rectHScrollBar.Contains(e.X, e.Y) && hScroll) {
                 scrollBar = this.hScrollBar;
-                sizeMargin = Width - vScrollBar.Width;
+                sizeMargin = Width - (vScroll ? vScrollBar.Width : 0);
             }
             else if (vScroll) {
                 scrollBar = this.vScrollBar;
-                sizeMargin = Height - hScrollBar.Height; //vertical scrollbar sizeMargin
+                sizeMargin = Height - (hScroll ? hScrollBar.Height : 0); //vertical scrollbar sizeMargin
             } else {
                 scrollBar = this.hScrollBar;
-                sizeMargin = Width - vScrollBar.Width; //horizontal scroll sizeMargin
+                sizeMargin = Width - (vScroll ? vScrollBar.Width : 0); //horizontal scroll sizeMargin
             }
             if (e.Delta < 0) {
                 if (scrollBar.Value + scrollBar.SmallChange > scrollBar.Maximum - sizeMargin + 1)

@@ -170,7 +170,7 @@ namespace JalvoRia.VBReport {
 			// buttonPrint
 			// 
 			resources.ApplyResources(this.buttonPrint, "buttonPrint");
-			this.buttonPrint.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.buttonPrint.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.buttonPrint.Name = "buttonPrint";
 			this.buttonPrint.Click += new System.EventHandler(this.buttonPrint_Click);
 			// 
@@ -295,8 +295,8 @@ namespace JalvoRia.VBReport {
 		}
 
 		/// <summary>
-		/// Copies is parsed as for the printer button; a parse failure returns before PrintPage and
-		/// ExcelMode are updated.
+		/// Copies is parsed as for the printer button; a parse failure keeps the dialog open and
+		/// returns before PrintPage and ExcelMode are updated.
 		/// </summary>
 		private void buttonPrint_Click(object sender, System.EventArgs e)
 		{

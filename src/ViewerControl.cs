@@ -1831,7 +1831,9 @@ namespace JalvoRia.VBReport
                 SetError(err);
                 return err;
             }
-            return this.SavePdf(pdfFS);
+            err = this.SavePdf(pdfFS);
+            pdfFS.Close();
+            return err;
         }
 
         public ErrorNo SavePdf(Stream fileStream)
@@ -2046,6 +2048,10 @@ namespace JalvoRia.VBReport
                     }
                     err = view.SavePDF2(pdfFS, 1, i);
                     pdfFS.Close();
+                    if (err != ErrorNo.NoError)
+                    {
+                        break;
+                    }
                 }
             }
             if (showProgressDialog)
@@ -3072,8 +3078,9 @@ namespace JalvoRia.VBReport
                     }
                     catch
                     {
-                        // If the printer list cannot be read, the tick returns before timerLock is
-                        // cleared. Later ticks then return at once.
+                        // If the printer list cannot be read, this tick does nothing more; timerLock
+                        // is cleared so that later ticks try again.
+                        this.timerLock = false;
                         return;
                     }
                     if (installedPrinterCount != 0)
@@ -3596,7 +3603,7 @@ namespace JalvoRia.VBReport
             // the page display.
             if ((viewData == null || viewData.isComplete == false) || document.IsValid == false)
             {
-                e.Graphics.FillRectangle(new SolidBrush(Color.DarkGray), 0, 0, previewControl.Width, previewControl.Height);
+                e.Graphics.FillRectangle(grayBrush, 0, 0, previewControl.Width, previewControl.Height);
                 if (document != null)
                 {
                     if (!document.IsValid)
@@ -3650,7 +3657,7 @@ namespace JalvoRia.VBReport
                         e.Graphics.DrawLine(this.redPen, (viewData.paperWidth - this.viewData.marginArea.Width) * zoom / 100, (viewData.paperHeight - this.viewData.marginArea.Height) * zoom / 100, this.viewData.marginArea.X * zoom / 100 - 1, (viewData.paperHeight - this.viewData.marginArea.Height) * zoom / 100);
                         e.Graphics.DrawLine(this.redPen, this.viewData.marginArea.X * zoom / 100, (viewData.paperHeight - this.viewData.marginArea.Height) * zoom / 100, this.viewData.marginArea.X * zoom / 100, this.viewData.marginArea.Y * zoom / 100 - 1);
                     }
-                    e.Graphics.DrawRectangle(new Pen(new SolidBrush(Color.Black), 1), 0, 0, viewData.paperWidth * zoom / 100, viewData.paperHeight * zoom / 100);
+                    e.Graphics.DrawRectangle(Pens.Black, 0, 0, viewData.paperWidth * zoom / 100, viewData.paperHeight * zoom / 100);
                 }
             }
             catch
@@ -4186,13 +4193,18 @@ namespace JalvoRia.VBReport
                     newPage = 1;
                 }
                 this.currentPage = newPage;
-                // The page is not shown when pageArray has fewer than currentPage - 1 entries.
-                if (this.pageArray.Count < this.currentPage - 1)
+                // The page is not shown until layout has put it in pageArray. syncLock keeps the
+                // layout thread from changing pageArray while it is read.
+                int sheetNo;
+                lock (this.syncLock)
                 {
-                    return;
+                    if (this.pageArray.Count < this.currentPage)
+                    {
+                        return;
+                    }
+                    nowPage = pageArray[currentPage - 1].pageNo;
+                    sheetNo = pageArray[currentPage - 1].sheetNo;
                 }
-                nowPage = pageArray[currentPage - 1].pageNo;
-                int sheetNo = pageArray[currentPage - 1].sheetNo;
                 this.viewData = document.ViewData[sheetNo];
                 view.ViewPage = nowPage;
                 view.ReCalc = true;
@@ -4889,7 +4901,10 @@ namespace JalvoRia.VBReport
         {
             this.allPage = 0;
             int i = 0;
-            this.pageArray.Clear();
+            lock (this.syncLock)
+            {
+                this.pageArray.Clear();
+            }
             ViewData viewd = null;
             bool isValid = false;
             while (GetViewData(i, out viewd, out isValid))
@@ -4898,19 +4913,22 @@ namespace JalvoRia.VBReport
                 {
                     break;
                 }
-                // Layout pauses while the paint handler is drawing, so pageArray is not changed
-                // mid-paint.
+                // Layout pauses while the paint handler is drawing, and holds syncLock while it
+                // changes pageArray and allPage, so the UI thread never reads them mid-change.
                 if (!isDrawing)
                 {
                     if (viewd != null)
                     {
                         try
                         {
-                            viewd.PageRectClear();
-                            SetPaperSize(viewd);
-                            this.allPage += this.view.MakeItem(viewd, i, ref this.pageArray);
-                            viewd.isComplete = true;
-                            document.ReportInfo[i].realPageCount = viewd.pageRectCount;
+                            lock (this.syncLock)
+                            {
+                                viewd.PageRectClear();
+                                SetPaperSize(viewd);
+                                this.allPage += this.view.MakeItem(viewd, i, ref this.pageArray);
+                                viewd.isComplete = true;
+                                document.ReportInfo[i].realPageCount = viewd.pageRectCount;
+                            }
                         }
                         catch
                         {

@@ -105,13 +105,19 @@ namespace JalvoRia.VBReport.Tests
                 host.Viewer.PrintButtonMode = PrintButtonMode.PrintMode;
                 host.Viewer.ViewPage = 3;
                 List<int> before = Jobs.All();
+                DialogResult emptyCopies = DialogResult.OK;
                 host.WithDialogs(() => ((ToolStripSplitButton)host.Item("toolStripSplitPrintButton")).PerformButtonClick(), f =>
                 {
                     Host.Find<RadioButton>(f, "radioSetPage").Checked = true;
                     Host.Find<TextBox>(f, "textPage").Text = "1-2";
+                    Host.Find<TextBox>(f, "textCopies").Text = "";
+                    Host.Find<Button>(f, "buttonPrint").PerformClick();
+                    emptyCopies = f.DialogResult;
                     Host.Find<TextBox>(f, "textCopies").Text = "2";
                     Host.Find<Button>(f, "buttonPrint").PerformClick();
                 });
+                // An empty copy box keeps the dialog open.
+                Assert.Equal(DialogResult.None, emptyCopies);
                 Assert.Equal(new[] { "Print 1/2", "Print 2/2" }, host.Progress.ToArray());
                 Assert.Equal(new[] { 2 }, Jobs.NewSince(before).Select(Jobs.Copies).ToArray());
 
