@@ -324,14 +324,14 @@ namespace JalvoRia.VBReport
                         bottom = this.toolStripSeparator1.Margin.Bottom;
                         this.toolStripSeparator1.Margin = new System.Windows.Forms.Padding(0, top, 0, bottom);
 
-                        this.toolStripPrintButton.Font = new Font("Meiryo", (float)9.0, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+                        this.toolStripPrintButton.Font = new Font("Meiryo", 9F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
                         this.toolStripPrintButton.Width = 24;
                         this.toolStripPrintButton.Height = 24;
                         top = this.toolStripPrintButton.Margin.Top;
                         bottom = this.toolStripPrintButton.Margin.Bottom;
                         this.toolStripPrintButton.Margin = new System.Windows.Forms.Padding(0, top, 0, bottom);
 
-                        this.toolStripSplitPrintButton.Font = new Font("Meiryo", (float)9.0, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+                        this.toolStripSplitPrintButton.Font = new Font("Meiryo", 9F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
                         this.toolStripSplitPrintButton.Width = 35;
                         this.toolStripSplitPrintButton.Height = 24;
                         this.toolStripSplitPrintButton.DropDownButtonWidth = 11;
@@ -355,14 +355,14 @@ namespace JalvoRia.VBReport
                         bottom = this.toolStripPrevButton.Margin.Bottom;
                         this.toolStripPrevButton.Margin = new System.Windows.Forms.Padding(0, top, 0, bottom);
 
-                        this.toolStripPageTextBox.Font = new Font("Meiryo", (float)9.0, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+                        this.toolStripPageTextBox.Font = new Font("Meiryo", 9F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
                         this.toolStripPageTextBox.Width = 60;
                         top = this.toolStripPageTextBox.Margin.Top;
                         bottom = this.toolStripPageTextBox.Margin.Bottom;
                         this.toolStripPageTextBox.Margin = new System.Windows.Forms.Padding(0, top, 0, bottom);
 
                         this.toolStripTotalPageLabel.Height = 24;
-                        this.toolStripTotalPageLabel.Font = new Font("Meiryo", (float)9.0, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+                        this.toolStripTotalPageLabel.Font = new Font("Meiryo", 9F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
                         this.toolStripTotalPageLabel.Width = 65;
                         top = this.toolStripTotalPageLabel.Margin.Top;
                         bottom = this.toolStripTotalPageLabel.Margin.Bottom;
@@ -396,7 +396,7 @@ namespace JalvoRia.VBReport
                         bottom = this.toolStripZoomInButton.Margin.Bottom;
                         this.toolStripZoomInButton.Margin = new System.Windows.Forms.Padding(0, top, 0, bottom);
 
-                        this.toolStripZoomComboBox.Font = new Font("Meiryo", (float)9.0, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+                        this.toolStripZoomComboBox.Font = new Font("Meiryo", 9F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
                         this.toolStripZoomComboBox.Width = 115;
                         top = this.toolStripZoomComboBox.Margin.Top;
                         bottom = this.toolStripZoomComboBox.Margin.Bottom;
@@ -432,14 +432,14 @@ namespace JalvoRia.VBReport
                         bottom = this.toolStripSeparator1.Margin.Bottom;
                         this.toolStripSeparator1.Margin = new System.Windows.Forms.Padding(0, top, 0, bottom);
 
-                        this.toolStripPrintButton.Font = new Font("Meiryo", (float)9.0, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+                        this.toolStripPrintButton.Font = new Font("Meiryo", 9F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
                         this.toolStripPrintButton.Width = 32;
                         this.toolStripPrintButton.Height = 32;
                         top = this.toolStripPrintButton.Margin.Top;
                         bottom = this.toolStripPrintButton.Margin.Bottom;
                         this.toolStripPrintButton.Margin = new System.Windows.Forms.Padding(0, top, 0, bottom);
 
-                        this.toolStripSplitPrintButton.Font = new Font("Meiryo", (float)9.0, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+                        this.toolStripSplitPrintButton.Font = new Font("Meiryo", 9F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
                         this.toolStripSplitPrintButton.Width = 43;
                         this.toolStripSplitPrintButton.Height = 32;
                         this.toolStripSplitPrintButton.DropDownButtonWidth = 11;
@@ -463,14 +463,14 @@ namespace JalvoRia.VBReport
                         bottom = this.toolStripPrevButton.Margin.Bottom;
                         this.toolStripPrevButton.Margin = new System.Windows.Forms.Padding(0, top, 0, bottom);
 
-                        this.toolStripPageTextBox.Font = new Font("Meiryo", (float)9.0, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+                        this.toolStripPageTextBox.Font = new Font("Meiryo", 9F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
                         this.toolStripPageTextBox.Width = 60;
                         top = this.toolStripPageTextBox.Margin.Top;
                         bottom = this.toolStripPageTextBox.Margin.Bottom;
                         this.toolStripPageTextBox.Margin = new System.Windows.Forms.Padding(0, top, 0, bottom);
 
                         this.toolStripTotalPageLabel.Height = 24;
-                        this.toolStripTotalPageLabel.Font = new Font("Meiryo", (float)9.0, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+                        this.toolStripTotalPageLabel.Font = new Font("Meiryo", 9F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
                         this.toolStripTotalPageLabel.Width = 65;
                         top = this.toolStripTotalPageLabel.Margin.Top;
                         bottom = this.toolStripTotalPageLabel.Margin.Bottom;
@@ -504,7 +504,7 @@ namespace JalvoRia.VBReport
                         bottom = this.toolStripZoomInButton.Margin.Bottom;
                         this.toolStripZoomInButton.Margin = new System.Windows.Forms.Padding(0, top, 0, bottom);
 
-                        this.toolStripZoomComboBox.Font = new Font("Meiryo", (float)9.0, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+                        this.toolStripZoomComboBox.Font = new Font("Meiryo", 9F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
                         this.toolStripZoomComboBox.Width = 115;
                         top = this.toolStripZoomComboBox.Margin.Top;
                         bottom = this.toolStripZoomComboBox.Margin.Bottom;
@@ -542,14 +542,14 @@ namespace JalvoRia.VBReport
                         bottom = this.toolStripSeparator1.Margin.Bottom;
                         this.toolStripSeparator1.Margin = new System.Windows.Forms.Padding(2, top, 2, bottom);
 
-                        this.toolStripPrintButton.Font = new Font("Meiryo", (float)11.0, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+                        this.toolStripPrintButton.Font = new Font("Meiryo", 11F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
                         this.toolStripPrintButton.Width = 40;
                         this.toolStripPrintButton.Height = 40;
                         top = this.toolStripPrintButton.Margin.Top;
                         bottom = this.toolStripPrintButton.Margin.Bottom;
                         this.toolStripPrintButton.Margin = new System.Windows.Forms.Padding(2, top, 2, bottom);
 
-                        this.toolStripSplitPrintButton.Font = new Font("Meiryo", (float)11.0, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+                        this.toolStripSplitPrintButton.Font = new Font("Meiryo", 11F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
                         this.toolStripSplitPrintButton.Width = 62;
                         this.toolStripSplitPrintButton.Height = 40;
                         this.toolStripSplitPrintButton.DropDownButtonWidth = 22;
@@ -573,14 +573,14 @@ namespace JalvoRia.VBReport
                         bottom = this.toolStripPrevButton.Margin.Bottom;
                         this.toolStripPrevButton.Margin = new System.Windows.Forms.Padding(2, top, 0, bottom);
 
-                        this.toolStripPageTextBox.Font = new Font("Meiryo", (float)11.0, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+                        this.toolStripPageTextBox.Font = new Font("Meiryo", 11F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
                         this.toolStripPageTextBox.Width = 82;
                         top = this.toolStripPageTextBox.Margin.Top;
                         bottom = this.toolStripPageTextBox.Margin.Bottom;
                         this.toolStripPageTextBox.Margin = new System.Windows.Forms.Padding(4, top, 0, bottom);
 
                         this.toolStripTotalPageLabel.Height = 40;
-                        this.toolStripTotalPageLabel.Font = new Font("Meiryo", (float)11.0, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+                        this.toolStripTotalPageLabel.Font = new Font("Meiryo", 11F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
                         this.toolStripTotalPageLabel.Width = 100;
                         top = this.toolStripTotalPageLabel.Margin.Top;
                         bottom = this.toolStripTotalPageLabel.Margin.Bottom;
@@ -614,7 +614,7 @@ namespace JalvoRia.VBReport
                         bottom = this.toolStripZoomInButton.Margin.Bottom;
                         this.toolStripZoomInButton.Margin = new System.Windows.Forms.Padding(2, top, 0, bottom);
 
-                        this.toolStripZoomComboBox.Font = new Font("Meiryo", (float)11.0, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+                        this.toolStripZoomComboBox.Font = new Font("Meiryo", 11F, FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
                         this.toolStripZoomComboBox.Width = 155;
                         top = this.toolStripZoomComboBox.Margin.Top;
                         bottom = this.toolStripZoomComboBox.Margin.Bottom;
@@ -2203,7 +2203,7 @@ namespace JalvoRia.VBReport
                 this.document.Automation.InitExcelAutomation();
                 this.excelAutomation = this.document.Automation.ExcelAutomation;
                 this.document.Automation.ExcelAutomation.AutomationProgress += new ExcelAutomation.AutomationProgressEventHandler(AutomationProgress);
-                er = this.document.Automation.PrintOutExecute(pageInfo, (int)printCopies);
+                er = this.document.Automation.PrintOutExecute(pageInfo, printCopies);
                 this.document.Automation.ExcelAutomation.AutomationProgress -= new ExcelAutomation.AutomationProgressEventHandler(AutomationProgress);
                 this.document.Automation.CloseExcelAutomation();
                 if (this.document.Automation.ExcelAutomation == null)
@@ -3588,7 +3588,7 @@ namespace JalvoRia.VBReport
         {
             if (this.DesignMode)
             {
-                e.Graphics.DrawString("VB-Report 11.0 for .NET", new Font("Arial", (float)15, FontStyle.Bold), new SolidBrush(Color.White), 0, 0);
+                e.Graphics.DrawString("VB-Report 11.0 for .NET", new Font("Arial", 15F, FontStyle.Bold), new SolidBrush(Color.White), 0, 0);
                 return;
             }
 
@@ -4861,7 +4861,7 @@ namespace JalvoRia.VBReport
         private int GetCharWidth(string fontName, double fontPoint)			// 指定フォントからMSゴシック9の幅取得。
         {
             // The font pixel size is dpi * points / 72. A 9 pt font at 600 dpi is 75 px.
-            Font fn = new Font(fontName, (float)(int)(this.dpiX * fontPoint / 72.0), FontStyle.Regular, GraphicsUnit.Pixel, 0);
+            Font fn = new Font(fontName, (int)(this.dpiX * fontPoint / 72.0), FontStyle.Regular, GraphicsUnit.Pixel, 0);
             CharacterRange[] ch = new CharacterRange[]
 					{
 						new CharacterRange(0, 1)
@@ -4984,11 +4984,11 @@ namespace JalvoRia.VBReport
 
         private double GetCharSize(string fontName, double fontPoint, out int cWidth, out int cHeight)		// 指定フォントからMSゴシック9の高さ取得。
         {
-            Font fi = new Font(fontName, (float)Tools.Round5(this.dpiY * fontPoint, 72.0), FontStyle.Regular, GraphicsUnit.Pixel, 0);
+            Font fi = new Font(fontName, Tools.Round5(this.dpiY * fontPoint, 72.0), FontStyle.Regular, GraphicsUnit.Pixel, 0);
             Size s = View.MeasureText(graphics, "9", fi);
             cWidth = s.Width;
             cHeight = s.Height;
-            double scale = (double)(fi.Height / fi.Size);
+            double scale = fi.Height / fi.Size;
             fi.Dispose();
             return scale;
         }
