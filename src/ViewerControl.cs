@@ -1808,8 +1808,7 @@ namespace JalvoRia.VBReport
 
         public ErrorNo SavePdf(string fileName)
         {
-            ErrorNo err = ErrorNo.NoError;
-            err = DocumentStatus();
+            ErrorNo err = DocumentStatus();
             if (err != ErrorNo.NoError)
             {
                 this.SetError(err);
@@ -1838,8 +1837,7 @@ namespace JalvoRia.VBReport
 
         public ErrorNo SavePdf(Stream fileStream)
         {
-            ErrorNo err = ErrorNo.NoError;
-            err = DocumentStatus();
+            ErrorNo err = DocumentStatus();
             if (err != ErrorNo.NoError)
             {
                 this.SetError(err);
@@ -2341,7 +2339,7 @@ namespace JalvoRia.VBReport
 
             this.printPaperSize = GetPaperSize(vd.paperInfo.Kind).RawKind;
             // An orientation value of 0 means landscape in ViewData. Any other value is portrait.
-            this.printLandscape = vd.orientation == 0 ? true : false;
+            this.printLandscape = vd.orientation == 0;
             return !(this.printDocument.DefaultPageSettings.PaperSize.RawKind == this.printPaperSize && this.printDocument.DefaultPageSettings.Landscape == this.printLandscape);
         }
 
@@ -3139,10 +3137,8 @@ namespace JalvoRia.VBReport
             }
             if (this.saveFileName.Length != 0)
             {
-                string dir = "";
-                string name = "";
-                dir = System.IO.Path.GetDirectoryName(this.saveFileName);
-                name = System.IO.Path.GetFileName(this.saveFileName);
+                string dir = System.IO.Path.GetDirectoryName(this.saveFileName);
+                string name = System.IO.Path.GetFileName(this.saveFileName);
                 if (dir != "")
                 {
                     this.saveFileDialog.InitialDirectory = dir;
@@ -3487,10 +3483,7 @@ namespace JalvoRia.VBReport
             {
                 return;
             }
-            string s = this.toolStripZoomComboBox.Text.TrimEnd(new char[]
-                            {
-                                '%'
-                            });
+            string s = this.toolStripZoomComboBox.Text.TrimEnd('%');
             s = s.TrimEnd();
             int per = 100;
             try
@@ -3520,10 +3513,7 @@ namespace JalvoRia.VBReport
             {
                 return;
             }
-            string s = this.toolStripZoomComboBox.Text.TrimEnd(new char[]
-                            {
-                                '%'
-                            });
+            string s = this.toolStripZoomComboBox.Text.TrimEnd('%');
             s = s.TrimEnd();
             int per = 100;
             try
@@ -3548,10 +3538,6 @@ namespace JalvoRia.VBReport
             {
                 return;
             }
-            if (GetInternalZoom() >= 0)
-            {
-                GetInternalZoom();
-            }
             this.SetZoom(-1);
             this.previewControl.Invalidate();
         }
@@ -3562,10 +3548,6 @@ namespace JalvoRia.VBReport
             {
                 return;
             }
-            if (GetInternalZoom() >= 0)
-            {
-                GetInternalZoom();
-            }
             this.SetZoom(-2);
             this.previewControl.Invalidate();
         }
@@ -3575,10 +3557,6 @@ namespace JalvoRia.VBReport
             if (this.viewData == null)
             {
                 return;
-            }
-            if (GetInternalZoom() >= 0)
-            {
-                GetInternalZoom();
             }
             this.SetZoom(-3);
             this.previewControl.Invalidate();
@@ -3864,8 +3842,7 @@ namespace JalvoRia.VBReport
         {
             if (printerSettings.CanDuplex)
             {
-                Duplex dx = this.duplex;
-                switch (dx)
+                switch (this.duplex)
                 {
                     case Duplex.Default:
                     case Duplex.Simplex:
@@ -3883,7 +3860,7 @@ namespace JalvoRia.VBReport
             this.pageSettings = printerSettings.DefaultPageSettings;
             if (viewData != null)
             {
-                pageSettings.Landscape = (viewData.orientation == 0) ? true : false;
+                pageSettings.Landscape = viewData.orientation == 0;
             }
 
             pageSettings.Color = colorMode;
@@ -4471,17 +4448,15 @@ namespace JalvoRia.VBReport
             // Each scrollbar is decided in two passes. A vertical bar narrows the width, which can
             // force a horizontal bar, which in turn shortens the height.
             Size sz = this.previewControl.GetScrollBarSize;
-            bool h = false;
-            bool v = false;
-            v = (previewControl.Width < width) ? true : false;
-            h = (previewControl.Height < height) ? true : false;
+            bool v = previewControl.Width < width;
+            bool h = previewControl.Height < height;
             if (v)
             {
-                h = ((previewControl.Height - sz.Height) < height) ? true : false;
+                h = (previewControl.Height - sz.Height) < height;
             }
             if (h)
             {
-                v = ((previewControl.Width - sz.Width) < width) ? true : false;
+                v = (previewControl.Width - sz.Width) < width;
             }
             int wd = previewControl.Width;
             if (h == true)
@@ -4549,15 +4524,15 @@ namespace JalvoRia.VBReport
             // redone for the new size.
             if (zoom != z)
             {
-                v = ((previewControl.Width) < (viewData.paperWidth * z / 100 + 16)) ? true : false;		// 16は帳票の枠
-                h = ((previewControl.Height) < (viewData.paperHeight * z / 100 + 16)) ? true : false;	// 16は帳票の枠
+                v = previewControl.Width < (viewData.paperWidth * z / 100 + 16);		// 16は帳票の枠
+                h = previewControl.Height < (viewData.paperHeight * z / 100 + 16);	// 16は帳票の枠
                 if (v)
                 {
-                    h = ((previewControl.Height - sz.Height) < (viewData.paperHeight * z / 100 + 16)) ? true : false;		// 16は帳票の枠
+                    h = (previewControl.Height - sz.Height) < (viewData.paperHeight * z / 100 + 16);		// 16は帳票の枠
                 }
                 if (h)
                 {
-                    v = ((previewControl.Width - sz.Width) < (viewData.paperWidth * z / 100 + 16)) ? true : false;		// 16は帳票の枠
+                    v = (previewControl.Width - sz.Width) < (viewData.paperWidth * z / 100 + 16);		// 16は帳票の枠
                 }
                 wd = previewControl.Width;
                 if (h == true)
@@ -4740,7 +4715,7 @@ namespace JalvoRia.VBReport
             bool isName = false;
             bool isSpecify = false;
             int n;
-            index = (-1);
+            index = -1;
             if (vd.paperName.Length != 0 && vd.paperName != "A4")
             {
                 isName = true;
