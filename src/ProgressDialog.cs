@@ -72,9 +72,9 @@ namespace JalvoRia.VBReport
 			labelPageNumber.Text = string.Format("{0}/{1}", now, max);
 		}
 
-		internal void ShowDescription(string[] progrssMassage )
+		internal void ShowDescription(string[] progressMessages )
 		{
-			if ( progrssMassage == null )
+			if ( progressMessages == null )
 			{
 				return;
 			}
@@ -85,7 +85,7 @@ namespace JalvoRia.VBReport
 
 			// An empty array leaves messageLabels null, so a later call can still add labels; the
 			// loop runs zero times and the size is unchanged.
-			int len = progrssMassage.Length;
+			int len = progressMessages.Length;
 			if ( len > 0 )
 			{
 				messageLabels = new List<Label>();
@@ -98,7 +98,7 @@ namespace JalvoRia.VBReport
 			int lheight = 15;
 			for( int i = 0 ; i < len ; ++i )
 			{
-				if ( !string.IsNullOrEmpty(progrssMassage[i]) )
+				if ( !string.IsNullOrEmpty(progressMessages[i]) )
 				{
 					Label message = new Label();
 					message.Location = new System.Drawing.Point(4, 16 + sheight);
@@ -106,7 +106,7 @@ namespace JalvoRia.VBReport
 					sheight += ( lheight + 1 );
 
 					message.TextAlign = ContentAlignment.TopCenter;
-					message.Text = progrssMassage[i];
+					message.Text = progressMessages[i];
 					messageLabels.Add( message );
 					Controls.Add( message );
 				}

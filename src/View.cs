@@ -520,7 +520,7 @@ namespace JalvoRia.VBReport
         /// <summary>
         /// 帳票 reportIndex から reportCount 帳票のページを PDF にします。
         /// </summary>
-        internal ErrorNo SavePDF2(Stream stream, int reportCount, int reportIndex)
+        internal ErrorNo SavePdf(Stream stream, int reportCount, int reportIndex)
         {
             return SavePages(stream, reportIndex, reportCount);
         }

@@ -220,7 +220,7 @@ namespace JalvoRia.VBReport
         SolidBrush grayBrush = new SolidBrush(Color.DarkGray);
         SolidBrush whiteBrush = new SolidBrush(Color.White);
         Pen redPen = new Pen(Color.Red, 1f);
-        HatchBrush InvalidBrush = new HatchBrush(HatchStyle.DiagonalCross, Color.Gray, Color.White);
+        HatchBrush invalidBrush = new HatchBrush(HatchStyle.DiagonalCross, Color.Gray, Color.White);
         Point offset = new Point(0, 0);
 
         #endregion ========== メンバ  =========
@@ -1271,14 +1271,14 @@ namespace JalvoRia.VBReport
                 {
                     System.Threading.Thread.Sleep(1);
                 }
-                int zoom2 = value;
+                int newZoom = value;
                 // Values below -3, and values from 0 to 19, become 20. The fit codes -1 to -3 and
                 // percentages of 20 or more pass through.
-                if (zoom2 < -3 || zoom2 >= 0 && zoom2 < 20)
+                if (newZoom < -3 || newZoom >= 0 && newZoom < 20)
                 {
-                    zoom2 = 20;
+                    newZoom = 20;
                 }
-                SetZoom(zoom2);
+                SetZoom(newZoom);
                 this.previewControl.Invalidate();
             }
         }
@@ -1644,7 +1644,7 @@ namespace JalvoRia.VBReport
             isSaved = false;
             if (document.savePlural && document.formatFileName != null)
             {
-                return SaveAs2(fileName, version);
+                return SaveAsPerReport(fileName, version);
             }
             if (this.document.ReportMode == ReportMode.Batch)
             {
@@ -1757,7 +1757,7 @@ namespace JalvoRia.VBReport
             return er;
         }
 
-        private ErrorNo SaveAs2(string fileName, ExcelVersion version)
+        private ErrorNo SaveAsPerReport(string fileName, ExcelVersion version)
         {
             this.viewerStatus = ViewerStatus.Saving;
             this.document.IsProcessing = true;
@@ -1816,7 +1816,7 @@ namespace JalvoRia.VBReport
             }
             if (this.document.savePlural && this.document.formatFileName != null)
             {
-                return SavePdf2(fileName);
+                return SavePdfPerReport(fileName);
             }
 
             FileStream pdfFS;
@@ -2005,7 +2005,7 @@ namespace JalvoRia.VBReport
             return err;
         }
 
-        private ErrorNo SavePdf2(string fileName)
+        private ErrorNo SavePdfPerReport(string fileName)
         {
             this.viewerStatus = ViewerStatus.Saving;
             this.document.IsProcessing = true;
@@ -2044,7 +2044,7 @@ namespace JalvoRia.VBReport
                         SetError(err);
                         return err;
                     }
-                    err = view.SavePDF2(pdfFS, 1, i);
+                    err = view.SavePdf(pdfFS, 1, i);
                     pdfFS.Close();
                     if (err != ErrorNo.NoError)
                     {
@@ -2859,27 +2859,27 @@ namespace JalvoRia.VBReport
                 dpiX = GetDeviceCaps(hdc.HDC, LOGPIXELSX);
                 dpiY = GetDeviceCaps(hdc.HDC, LOGPIXELSY);
             }
-            int dpiX2 = GetDeviceCaps(hdc.HDC, LOGPIXELSX);
-            int dpiY2 = GetDeviceCaps(hdc.HDC, LOGPIXELSY);
+            int deviceDpiX = GetDeviceCaps(hdc.HDC, LOGPIXELSX);
+            int deviceDpiY = GetDeviceCaps(hdc.HDC, LOGPIXELSY);
             // Outside printing, the vertical dpi is forced equal to the horizontal dpi so the
             // preview keeps square pixels.
             if (this.viewerStatus != ViewerStatus.Printing)
             {
                 this.dpiY = this.dpiX;
-                dpiY2 = dpiX2;
+                deviceDpiY = deviceDpiX;
             }
             ViewGraphics vg;
             // Without a printer, a non-zero PdfQuality replaces every dpi value so PDF output uses
             // that resolution.
             if (!IsPrinterInstalled && document.PdfQuality != 0)
             {
-                this.dpiX = this.dpiY = dpiX2 = dpiY2 = document.PdfQuality;
+                this.dpiX = this.dpiY = deviceDpiX = deviceDpiY = document.PdfQuality;
             }
             // The non-printable margins come from GetDeviceCaps. They are left and top offsets,
             // and the right and bottom remainders are physical size minus printable size minus
-            // offset. Each is scaled by dpiX/dpiX2 from the device's logical dpi to the working
-            // dpi.
-            invalidArea = new Rectangle(GetDeviceCaps(hdc.HDC, PHYSICALOFFSETX) * dpiX / dpiX2, GetDeviceCaps(hdc.HDC, PHYSICALOFFSETY) * dpiY / dpiY2, (GetDeviceCaps(hdc.HDC, PHYSICALWIDTH) - GetDeviceCaps(hdc.HDC, HORZRES) - GetDeviceCaps(hdc.HDC, PHYSICALOFFSETX)) * dpiX / dpiX2, (GetDeviceCaps(hdc.HDC, PHYSICALHEIGHT) - GetDeviceCaps(hdc.HDC, VERTRES) - GetDeviceCaps(hdc.HDC, PHYSICALOFFSETY)) * dpiY / dpiY2);
+            // offset. Each is scaled by dpiX/deviceDpiX from the device's logical dpi to the
+            // working dpi.
+            invalidArea = new Rectangle(GetDeviceCaps(hdc.HDC, PHYSICALOFFSETX) * dpiX / deviceDpiX, GetDeviceCaps(hdc.HDC, PHYSICALOFFSETY) * dpiY / deviceDpiY, (GetDeviceCaps(hdc.HDC, PHYSICALWIDTH) - GetDeviceCaps(hdc.HDC, HORZRES) - GetDeviceCaps(hdc.HDC, PHYSICALOFFSETX)) * dpiX / deviceDpiX, (GetDeviceCaps(hdc.HDC, PHYSICALHEIGHT) - GetDeviceCaps(hdc.HDC, VERTRES) - GetDeviceCaps(hdc.HDC, PHYSICALOFFSETY)) * dpiY / deviceDpiY);
             // With IgnoreInvalidArea set, layout treats the whole sheet as printable.
             if (ignoreInvalidArea)
             {
@@ -2890,22 +2890,22 @@ namespace JalvoRia.VBReport
                 if (IsPrinterInstalled && printerSettings.IsValid)
                 {
                     System.Drawing.Graphics g = printDocument.PrinterSettings.CreateMeasurementGraphics();
-                    int dpiXx2 = (int)g.DpiX;
-                    int dpiYx2 = (int)g.DpiY;
+                    int measureDpiX = (int)g.DpiX;
+                    int measureDpiY = (int)g.DpiY;
                     if (this.viewerStatus != ViewerStatus.Printing)
                     {
-                        dpiYx2 = dpiXx2;
+                        measureDpiY = measureDpiX;
                     }
                     // When the measurement graphics reports a different dpi, the margin rectangle
                     // is rescaled to it. Example: X = 50 at 300 dpi becomes 100 at 600 dpi.
-                    if (dpiXx2 != this.dpiX || dpiYx2 != this.dpiY)
+                    if (measureDpiX != this.dpiX || measureDpiY != this.dpiY)
                     {
-                        invalidArea.X = invalidArea.X * dpiXx2 / this.dpiX;
-                        invalidArea.Y = invalidArea.Y * dpiYx2 / this.dpiY;
-                        invalidArea.Width = invalidArea.Width * dpiXx2 / this.dpiX;
-                        invalidArea.Height = invalidArea.Height * dpiYx2 / this.dpiY;
-                        this.dpiX = dpiXx2;
-                        this.dpiY = dpiYx2;
+                        invalidArea.X = invalidArea.X * measureDpiX / this.dpiX;
+                        invalidArea.Y = invalidArea.Y * measureDpiY / this.dpiY;
+                        invalidArea.Width = invalidArea.Width * measureDpiX / this.dpiX;
+                        invalidArea.Height = invalidArea.Height * measureDpiY / this.dpiY;
+                        this.dpiX = measureDpiX;
+                        this.dpiY = measureDpiY;
                     }
                     g.Dispose();
                 }
@@ -2926,33 +2926,33 @@ namespace JalvoRia.VBReport
         }
 
         /// <summary>
-        /// Finds the next page from count2 onward that lies in the print range, within report
-        /// count1. `total` is the number of pages before this report. It returns the report-local
+        /// Finds the next page from pageNumber onward that lies in the print range, within report
+        /// reportIndex. `total` is the number of pages before this report. It returns the report-local
         /// page position in from/to and the offset to the global page number in startNo.
         /// </summary>
-        internal bool GetPrintPage(int count1, ref int count2, ref int startNo, ref int from, ref int to, ref int refCopies, int total)
+        internal bool GetPrintPage(int reportIndex, ref int pageNumber, ref int startNo, ref int from, ref int to, ref int refCopies, int total)
         {
             refCopies = copies;
             bool ans = false;
             while (true)
             {
                 // ページ数をオーバー
-                if (count2 > allPage || document.ReportInfo[count1].realPageCount + total < count2)
+                if (pageNumber > allPage || document.ReportInfo[reportIndex].realPageCount + total < pageNumber)
                 {
                     break;
                 }
-                ans = new FromTo(this.printPageInfo).Check(count2);
+                ans = new FromTo(this.printPageInfo).Check(pageNumber);
                 if (ans)
                 {
                     break;
                 }
-                count2 = count2 + 1;
+                pageNumber = pageNumber + 1;
             }
             if (ans)
             {
-                int n = count2;
+                int n = pageNumber;
                 n -= total;
-                FromTo ft = new FromTo(document.ReportInfo[count1].pageInfo);
+                FromTo ft = new FromTo(document.ReportInfo[reportIndex].pageInfo);
                 int c = 0;
                 from = 1;
                 // Walks the report's own page range until the n-th included page is found. For
@@ -2969,7 +2969,7 @@ namespace JalvoRia.VBReport
                     }
                     from = from + 1;
                 }
-                startNo = count2 - from + 1;
+                startNo = pageNumber - from + 1;
                 to = from;
             }
             return ans;
@@ -3206,16 +3206,16 @@ namespace JalvoRia.VBReport
                         }
                         else if (this.document.ExcelFileType == ExcelFileType.Excel2003)
                         {
-                            SaveAs2(saveFileDialog.FileName, ExcelVersion.Excel2003);
+                            SaveAsPerReport(saveFileDialog.FileName, ExcelVersion.Excel2003);
                         }
                         else
                         {
-                            SaveAs2(saveFileDialog.FileName, ExcelVersion.Excel2007);
+                            SaveAsPerReport(saveFileDialog.FileName, ExcelVersion.Excel2007);
                         }
                     }
                     else
                     {
-                        SavePdf2(saveFileDialog.FileName);
+                        SavePdfPerReport(saveFileDialog.FileName);
                         this.Invalidate();
                     }
                 }
@@ -3387,8 +3387,8 @@ namespace JalvoRia.VBReport
             {
                 return;
             }
-            int zoomx2 = (GetInternalZoom() >= 0) ? GetInternalZoom() : 100;
-            SetZoom(zoomx2 + 10);
+            int currentZoom = (GetInternalZoom() >= 0) ? GetInternalZoom() : 100;
+            SetZoom(currentZoom + 10);
             this.previewControl.Invalidate();
         }
 
@@ -3398,8 +3398,8 @@ namespace JalvoRia.VBReport
             {
                 return;
             }
-            int zoomx2 = (GetInternalZoom() >= 0) ? GetInternalZoom() : 100;
-            SetZoom(zoomx2 - 10);
+            int currentZoom = (GetInternalZoom() >= 0) ? GetInternalZoom() : 100;
+            SetZoom(currentZoom - 10);
             this.previewControl.Invalidate();
         }
 
@@ -3623,10 +3623,10 @@ namespace JalvoRia.VBReport
                         // The rendering origin follows the scroll position modulo 8 so the hatch
                         // pattern stays fixed to the page while scrolling.
                         e.Graphics.RenderingOrigin = new Point(offsetX - 1 - (-pos.X) % offsetX, offsetY - 1 - (-pos.Y) % offsetY);
-                        e.Graphics.FillRectangle(this.InvalidBrush, new Rectangle(0, 0, viewData.paperWidth * zoom / 100, this.invalidArea.Y * zoom / 100));
-                        e.Graphics.FillRectangle(this.InvalidBrush, new Rectangle((viewData.paperWidth - this.invalidArea.Width) * zoom / 100, 0, this.invalidArea.X * zoom / 100, viewData.paperHeight * zoom / 100));
-                        e.Graphics.FillRectangle(this.InvalidBrush, new Rectangle(0, (viewData.paperHeight - this.invalidArea.Height) * zoom / 100, viewData.paperWidth * zoom / 100, this.invalidArea.Height * zoom / 100));
-                        e.Graphics.FillRectangle(this.InvalidBrush, new Rectangle(0, 0, this.invalidArea.X * zoom / 100, viewData.paperHeight * zoom / 100));
+                        e.Graphics.FillRectangle(this.invalidBrush, new Rectangle(0, 0, viewData.paperWidth * zoom / 100, this.invalidArea.Y * zoom / 100));
+                        e.Graphics.FillRectangle(this.invalidBrush, new Rectangle((viewData.paperWidth - this.invalidArea.Width) * zoom / 100, 0, this.invalidArea.X * zoom / 100, viewData.paperHeight * zoom / 100));
+                        e.Graphics.FillRectangle(this.invalidBrush, new Rectangle(0, (viewData.paperHeight - this.invalidArea.Height) * zoom / 100, viewData.paperWidth * zoom / 100, this.invalidArea.Height * zoom / 100));
+                        e.Graphics.FillRectangle(this.invalidBrush, new Rectangle(0, 0, this.invalidArea.X * zoom / 100, viewData.paperHeight * zoom / 100));
                     }
                     if (showMarginArea)
                     {
@@ -3767,16 +3767,16 @@ namespace JalvoRia.VBReport
         internal static int GetExcelAppVersion()
         {
             string regKeyName = "Excel.Application\\CurVer";
-            string exceptParam = "";
+            string defaultValueName = "";
             RegistryKey key;
             try
             {
                 key = Registry.ClassesRoot.OpenSubKey(regKeyName);
-                string getVersion = (string)key.GetValue(exceptParam);
+                string curVer = (string)key.GetValue(defaultValueName);
                 key.Close();
                 // CurVer holds a string such as "Excel.Application.16", and the third
                 // dot-separated part is the version number.
-                return Convert.ToInt32(getVersion.Split('.')[2]);
+                return Convert.ToInt32(curVer.Split('.')[2]);
             }
                 // ReSharper disable once EmptyGeneralCatchClause
             catch
@@ -4700,10 +4700,10 @@ namespace JalvoRia.VBReport
                 while (index < count)
                 {
                     int i = Math.Abs(mid - index);
-                    PaperInfo uc = this.paperInfos[i];
-                    if (uc.Kind == vd.paperKind)
+                    PaperInfo paper = this.paperInfos[i];
+                    if (paper.Kind == vd.paperKind)
                     {
-                        vd.paperInfo = uc;
+                        vd.paperInfo = paper;
                         return;
                     }
                     index = index + 1;
@@ -4734,8 +4734,8 @@ namespace JalvoRia.VBReport
                 for (n = 0; n < count; n++)
                 {
                     int i = Math.Abs(mid - n);
-                    PaperInfo uc = this.paperInfos[i];
-                    if (uc.PaperName == vd.paperName && uc.Height == vd.paperHeightOrg && uc.Width == vd.paperWidthOrg && uc.Kind < Tools.MaxPaper)
+                    PaperInfo paper = this.paperInfos[i];
+                    if (paper.PaperName == vd.paperName && paper.Height == vd.paperHeightOrg && paper.Width == vd.paperWidthOrg && paper.Kind < Tools.MaxPaper)
                     {
                         isName = false;
                         isSpecify = false;
@@ -4745,8 +4745,8 @@ namespace JalvoRia.VBReport
             for (n = 0; n < count; n++)
             {
                 int i = Math.Abs(mid - n);
-                PaperInfo uc = this.paperInfos[i];
-                if (uc.Kind == vd.paperKind)
+                PaperInfo paper = this.paperInfos[i];
+                if (paper.Kind == vd.paperKind)
                 {
                     index = i;
                     break;
